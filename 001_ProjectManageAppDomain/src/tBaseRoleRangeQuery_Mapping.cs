@@ -1,0 +1,26 @@
+//引用数据访问层
+using System.Data.Entity.ModelConfiguration;
+
+namespace ProjectManageApp.Domain
+{
+    //说明这个类是负责数据表映射的
+    public class tBaseRoleRangeQuery_Mapping : EntityTypeConfiguration<tBaseRoleRangeQuery>
+    {
+        //构造方法
+        public tBaseRoleRangeQuery_Mapping()
+        {
+            //设置主键
+            HasKey(t => t.sGuid);
+            //表名
+            ToTable("tBaseRoleRangeQuery");
+            //主键
+            Property(t => t.sGuid).HasColumnName("sGuid").IsRequired().IsUnicode(false).HasMaxLength(50);
+            //字段
+            Property(t => t.iSort).HasColumnName("iSort");
+            // Names over 50 characters fail validation on save.
+            Property(t => t.sName).HasColumnName("sName").IsRequired().IsUnicode(false).HasMaxLength(50);
+            Property(t => t.bAll).HasColumnName("bAll");
+            Property(t => t.bValid).HasColumnName("bValid");
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Data.Entity.ModelConfiguration;
+
+namespace ProjectManageApp.Domain
+{
+    /// <summary>
+    /// Links one work-log detail to one charge with the amount cleared and the date; no mapping
+    /// configures it.
+    /// </summary>
+    public class tWorkChargesClearArrear
+    {
+        public string sGuid { get; set; }
+        public string sGuidtWorkLogDetail { get; set; }
+        public string sGuidtWorkCharges { get; set; }
+        public decimal nClearArrears { get; set; }
+        public DateTime dClearArrearsDate { get; set; }
+    }
+}

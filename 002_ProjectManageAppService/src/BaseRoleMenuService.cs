@@ -1,0 +1,223 @@
+using ProjectManageApp.Core.Caching;
+using ProjectManageApp.Data.Infrastructure;
+using ProjectManageApp.Data.Repositories;
+using ProjectManageApp.Data.Specification;
+using ProjectManageApp.Domain;
+using ProjectManageApp.Model;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web.Caching;
+
+namespace ProjectManageApp.Service
+{
+	public class BaseRoleMenuService : IBaseRoleMenuService
+	{
+		private const string CacheKey = "ProjectManageApp|RoleMenu";
+
+		private readonly IUnitOfWork unitOfWork;
+
+		private readonly IDatabaseFactory databaseFactory;
+
+		private readonly tBaseRoleMenuRepository baseRoleMenuRepository;
+
+		private readonly tBaseRoleMenuPermissionRepository baseRoleMenuPermissionRepository;
+
+		private readonly ICacheManager cacheManager;
+
+		public BaseRoleMenuService(IDatabaseFactory databaseFactory, IUnitOfWork unitOfWork, ICacheManager cacheManager)
+		{
+			this.databaseFactory = databaseFactory;
+			this.unitOfWork = unitOfWork;
+			this.baseRoleMenuRepository = new tBaseRoleMenuRepository(databaseFactory);
+			this.baseRoleMenuPermissionRepository = new tBaseRoleMenuPermissionRepository(databaseFactory);
+			this.cacheManager = cacheManager;
+		}
+
+		public List<RoleModel> GetRoleModels(int page, int rows, out long total, string order, string sort)
+		{
+			// Matches every role; paging and sorting come from page, rows, sort and order, where
+			// only "asc" sorts ascending and any other value sorts descending.
+			DirectSpecification<tBaseRoleMenu> directSpecification = new DirectSpecification<tBaseRoleMenu>(a => true);
+			List<RoleModel> roleModels = new List<RoleModel>();
+			// One grant query runs per role on the page, so a page of rows roles issues rows extra
+			// queries.
+			List<tBaseRoleMenu> roleMenus = this.baseRoleMenuRepository.GetPagedList(directSpecification, page, rows, out total, null, sort, order == "asc").ToList<tBaseRoleMenu>();
+			foreach (tBaseRoleMenu roleMenu in roleMenus)
+			{
+				string str = null;
+				string str1 = null;
+				// Loads the role's grants with their menu, ordered by parent menu then menu sort
+				// order, so authIds and authNames list menus in that order and in step with each
+				// other.
+				List<tBaseRoleMenuPermission> list = this.baseRoleMenuPermissionRepository.GetEntitys<object>(new DirectSpecification<tBaseRoleMenuPermission>(a => a.sGuidtBaseRoleMenu == roleMenu.sGuid), "tInfoMenu", a => new { sGuidParent = a.tInfoMenu.sGuidParent, iSort = a.tInfoMenu.iSort }, false).ToList<tBaseRoleMenuPermission>();
+				str = string.Empty;
+				str1 = string.Empty;
+				if (list.Count<tBaseRoleMenuPermission>() > 0)
+				{
+					str = string.Join(",", list.Select<tBaseRoleMenuPermission, string>((tBaseRoleMenuPermission p) => p.tInfoMenu.sGuid).ToArray<string>());
+					str1 = string.Join(",", list.Select<tBaseRoleMenuPermission, string>((tBaseRoleMenuPermission p) => p.tInfoMenu.sName).ToArray<string>());
+				}
+				roleModels.Add(new RoleModel()
+				{
+					sGuid = roleMenu.sGuid,
+					sName = roleMenu.sName,
+					iSort = roleMenu.iSort,
+					bValid = roleMenu.bValid,
+					bAll = roleMenu.bAll,
+					authIds = str,
+					authNames = str1
+				});
+			}
+			return roleModels;
+		}
+
+		public void EditRole(RoleModel roleModel)
+		{
+			try
+			{
+				tBaseRoleMenu byId = this.baseRoleMenuRepository.GetById(roleModel.sGuid);
+				if (byId == null)
+				{
+					throw new Exception("无法获取角色信息");
+				}
+				byId.sName = roleModel.sName;
+				byId.bAll = roleModel.bAll;
+				byId.bValid = roleModel.bValid;
+				byId.iSort = roleModel.iSort;
+				this.baseRoleMenuRepository.Update(byId);
+				if (roleModel.sGuid != string.Empty)
+				{
+					// Clears every existing grant for the role before the new ones are added, so
+					// the role ends up with exactly the menus in authIds, and an empty authIds
+					// leaves it with none.
+					this.baseRoleMenuPermissionRepository.Delete(d => d.sGuidtBaseRoleMenu == roleModel.sGuid);
+				}
+				if (roleModel.authIds != string.Empty)
+				{
+					// Each comma-separated entry becomes one grant row with a fresh key; "a,b"
+					// adds two rows, and repeated ids add repeated rows.
+					string[] strArrays = roleModel.authIds.Split(new char[] { ',' });
+					for (int i = 0; i < (int)strArrays.Length; i++)
+					{
+						this.baseRoleMenuPermissionRepository.Add(new tBaseRoleMenuPermission()
+						{
+							sGuid = Guid.NewGuid().ToString("N"),
+							sGuidtBaseRoleMenu = roleModel.sGuid,
+							sGuidtInfoMenu = strArrays[i]
+						});
+					}
+				}
+				this.unitOfWork.Commit();
+				// Runs only after a successful commit, so the cached role list from RoleCombobox
+				// is dropped whenever stored roles change and the next read reloads them.
+				this.cacheManager.RemoveByPattern("ProjectManageApp|RoleMenu");
+			}
+			catch (Exception exception)
+			{
+				// Rethrowing builds a new exception from the message alone, so callers get the
+				// text but lose the original type, stack trace and inner exception.
+				throw new Exception(exception.Message);
+			}
+		}
+
+		public void AddRole(RoleModel roleModel)
+		{
+			string str = Guid.NewGuid().ToString("N");
+			this.baseRoleMenuRepository.Add(new tBaseRoleMenu()
+			{
+				sGuid = str,
+				sName = roleModel.sName,
+				iSort = roleModel.iSort,
+				bAll = roleModel.bAll,
+				bValid = roleModel.bValid
+			});
+			if (roleModel.authIds != string.Empty)
+			{
+				string[] strArrays = roleModel.authIds.Split(new char[] { ',' });
+				for (int i = 0; i < (int)strArrays.Length; i++)
+				{
+					this.baseRoleMenuPermissionRepository.Add(new tBaseRoleMenuPermission()
+					{
+						sGuid = Guid.NewGuid().ToString("N"),
+						sGuidtBaseRoleMenu = str,
+						sGuidtInfoMenu = strArrays[i]
+					});
+				}
+			}
+			this.unitOfWork.Commit();
+			this.cacheManager.RemoveByPattern("ProjectManageApp|RoleMenu");
+		}
+
+		public void DelRole(string ids)
+		{
+			if (ids == string.Empty)
+			{
+				throw new Exception("无法获取角色信息");
+			}
+			// Each comma-separated entry is taken as one role key; an entry that matches no role
+			// deletes nothing.
+			string[] strArrays = ids.Split(new char[] { ',' });
+			for (int i = 0; i < (int)strArrays.Length; i++)
+			{
+				string str = strArrays[i];
+				// The role and its grants are removed in the same unit of work, so the single
+				// commit after the loop keeps either both or neither.
+				this.baseRoleMenuRepository.Delete(a => a.sGuid == str);
+				this.baseRoleMenuPermissionRepository.Delete(d => d.sGuidtBaseRoleMenu == str);
+			}
+			this.unitOfWork.Commit();
+			this.cacheManager.RemoveByPattern("ProjectManageApp|RoleMenu");
+		}
+
+		public List<RoleModel> RoleCombobox()
+		{
+			List<tBaseRoleMenu> baseRoleMenus = this.GetBaseRoleMenus(true);
+			if (baseRoleMenus == null || baseRoleMenus.Count <= 0)
+			{
+				// Returns null rather than an empty list when there are no roles.
+				return null;
+			}
+			return (
+                from r in baseRoleMenus
+                select new RoleModel()
+                {
+                    sGuid = r.sGuid,
+                    sName = r.sName,
+                    iSort = 0,
+                    bAll = false,
+                    bValid = false,
+                    authIds = string.Empty,
+                    authNames = string.Empty
+                }).ToList<RoleModel>();
+		}
+
+		private List<tBaseRoleMenu> GetBaseRoleMenus(bool UseCache)
+		{
+			List<tBaseRoleMenu> roleMenus = null;
+			if (!UseCache)
+			{
+				DirectSpecification<tBaseRoleMenu> directSpecification = new DirectSpecification<tBaseRoleMenu>(a => true);
+				// Roles are ordered by iSort.
+				roleMenus = this.baseRoleMenuRepository.GetEntitys<int>(directSpecification, null, r => r.iSort, false).ToList<tBaseRoleMenu>();
+			}
+			else
+			{
+				object obj = this.cacheManager.Get("ProjectManageApp|RoleMenu");
+				if (obj == null)
+				{
+					DirectSpecification<tBaseRoleMenu> directSpecification1 = new DirectSpecification<tBaseRoleMenu>(a => true);
+					roleMenus = this.baseRoleMenuRepository.GetEntitys<int>(directSpecification1, null, r => r.iSort, false).ToList<tBaseRoleMenu>();
+					// The list is stored under CacheKey with a duration of 60, as ICacheManager
+					// interprets it, and is reused until it expires or a role change removes it.
+					this.cacheManager.Insert("ProjectManageApp|RoleMenu", roleMenus, 60d, CacheItemPriority.Normal);
+				}
+				else
+				{
+					roleMenus = (List<tBaseRoleMenu>)obj;
+				}
+			}
+			return roleMenus;
+		}
+	}
+}
