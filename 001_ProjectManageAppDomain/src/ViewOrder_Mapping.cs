@@ -1,6 +1,6 @@
 namespace ProjectManageApp.Domain
 {
-  using System.ComponentModel.DataAnnotations;
+  using System.ComponentModel.DataAnnotations.Schema;
   using System.Data.Entity.ModelConfiguration;
 
   // ViewOrder

@@ -41,7 +41,7 @@ namespace ProjectManageApp.Domain
             // Computed means Entity Framework reads this 8-byte value back from the database and
             // never writes it.
             this.Property(t => t.Timestamp)
-                .HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.DatabaseGeneratedOption.Computed)
+                .HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.Computed)
                 .IsRequired()
                 .IsFixedLength()
                 .HasMaxLength(8);

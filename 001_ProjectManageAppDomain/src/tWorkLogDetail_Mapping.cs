@@ -76,7 +76,7 @@ namespace ProjectManageApp.Domain
             this.Property(t => t.id)
                 .HasColumnName("id")
                 // 设置自增长
-                .HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.DatabaseGeneratedOption.Identity);
+                .HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.Identity);
 
             // Relationships
             this.HasRequired(t => t.tWorkLog)

@@ -1,6 +1,6 @@
 using System.Data.Entity;
 using System.Data.Entity.ModelConfiguration;
-using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace ProjectManageApp.Domain
 {

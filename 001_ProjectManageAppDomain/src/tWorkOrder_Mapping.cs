@@ -18,7 +18,7 @@ namespace ProjectManageApp.Domain
             this.Property(t => t.sGuid).HasColumnName("sGuid").IsRequired().IsUnicode(false).HasMaxLength(50);
             // The database fills this identity value on insert; values set in code are ignored and
             // it is read back after saving.
-            this.Property(t => t.iDDBH).HasColumnName("iDDBH").HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.DatabaseGeneratedOption.Identity);
+            this.Property(t => t.iDDBH).HasColumnName("iDDBH").HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.Identity);
             this.Property(t => t.sNumber).HasColumnName("sNumber").IsRequired().IsUnicode(false).HasMaxLength(200);
             this.Property(t => t.sName).HasColumnName("sName").IsRequired().HasMaxLength(1000);
             // Each related record keeps both its key and a copied name; renaming the source record

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ProjectManageApp.Data.Infrastructure;
-using ProjectManageApp.Data.Repository;
 using ProjectManageApp.Domain;
 using System.Linq.Expressions;
 

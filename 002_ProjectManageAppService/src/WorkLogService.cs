@@ -11,7 +11,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text.RegularExpressions;
 using System.Web;
-using ProjectManageApp.Utility.Security;
 using System.Data;
 using System.Data.SqlClient;
 

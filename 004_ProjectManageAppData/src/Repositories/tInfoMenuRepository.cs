@@ -20,5 +20,17 @@ namespace ProjectManageApp.Data.Repositories
             return userObject.ToList();
 
         }
+
+        /// <summary>
+        /// 操作员有效角色所授权的菜单，含全部权限的角色授权全部菜单
+        /// </summary>
+        /// <param name="userId">操作员Id</param>
+        /// <returns>菜单列表</returns>
+        public List<tInfoMenu> GetMenuByUserId(string userId)
+        {
+            var roles = DataContext.Set<tBaseOperatorRoleMenu>().Where(o => o.sGuidtBaseOperator == userId && o.tBaseRoleMenu.bValid).Select(o => o.tBaseRoleMenu);
+            var menus = DataContext.Set<tInfoMenu>().Where(m => roles.Any(r => r.bAll) || m.tBaseRoleMenuPermissions.Any(p => roles.Any(r => r.sGuid == p.sGuidtBaseRoleMenu)));
+            return menus.OrderBy(m => m.iSort).ToList();
+        }
     }
 }

@@ -8,7 +8,6 @@ using ProjectManageApp.Data.Infrastructure;
 using ProjectManageApp.Data.Specification;
 using ProjectManageApp.Domain;
 using System.Data.Entity;
-using ProjectManageApp.Data.Interface;
 using ProjectManageApp.Model;
 using System.Data;
 namespace ProjectManageApp.Data.Repositories
