@@ -167,10 +167,10 @@ namespace ProjectManageApp.Service
             try
             {
                 string passWordDES = EncryptAndDecrypt.EncryptTripleDES(passWord);
-               var resultlist= userInfoManageRepository.SqlQuery("select sGuid from tBaseOperator where sLoginName = @userName and sPassWord = @passWord",
+               var resultlist= userInfoManageRepository.SqlQuery(typeof(string), "select sGuid from tBaseOperator where sLoginName = @userName and sPassWord = @passWord",
                    new SqlParameter("@userName", userName ?? ""),
                    new SqlParameter("@passWord", passWordDES ?? ""));
-               return resultlist.First().sGuid;
+               return resultlist.Cast<string>().First();
             }
             catch (Exception e)
             {

@@ -86,7 +86,7 @@ namespace ProjectManageApp.Service
                         bValid = o.bValid,
                         roleIds = ids,
                         roleNames = names,
-                        Timestamp = Encoding.Default.GetString(o.Timestamp)
+                        Timestamp = Convert.ToBase64String(o.Timestamp)
                     });
                 }
                 return opModelList;
@@ -116,7 +116,7 @@ namespace ProjectManageApp.Service
                 op.sPassWord=EncryptAndDecrypt.EncryptTripleDES(operatorModel.sPassWord); 
                 op.sLoginName=operatorModel.sLoginName;
                 op.bValid=operatorModel.bValid;
-                op.Timestamp=Encoding.Default.GetBytes(operatorModel.Timestamp);
+                op.Timestamp=Convert.FromBase64String(operatorModel.Timestamp);
                 //插入工作变动日志
                 string log = baseOperatorRepository.GetModifiedOperatorLogInfo(op);
                 workEditLogRepository.Add(new tWorkEditLog
