@@ -72,7 +72,7 @@ namespace ProjectManageApp.Service
             var spec3 = new DirectSpecification<tWorkLog>(d => d.tWorkLogDetails.Where(a => a.bOvertime == true).Count() != 0);
             var spec4 = new AndSpecification<tWorkLog>(spec2, spec3);
 
-            var entitis = workLogRepository.GetPagedList(spec2, page, rows, out total, "tWorkLogDetails", sort, true).ToList();
+            var entitis = workLogRepository.GetPagedList(spec4, page, rows, out total, "tWorkLogDetails", sort, true).ToList();
             return entitis;
         }
 
@@ -151,7 +151,7 @@ namespace ProjectManageApp.Service
 
             bool isAsc = order == "asc" ? true : false;
 
-            var entitys = workLogRepository.GetPagedList(spec, page, rows, out total, "tWorkLogDetails", sort, true).ToList();
+            var entitys = workLogRepository.GetPagedList(spec, page, rows, out total, "tWorkLogDetails", sort, isAsc).ToList();
 
             return entitys;
         }
@@ -327,10 +327,6 @@ namespace ProjectManageApp.Service
             {
                 order = "desc";
             }
-            if (sort == "sLogText")
-            {
-                sort = " cast(sLogText as varchar(8000)) ";
-            }
 
             if(isPage)
             {
@@ -420,10 +416,6 @@ namespace ProjectManageApp.Service
             if (!string.IsNullOrEmpty(order) && !string.Equals(order, "asc", StringComparison.OrdinalIgnoreCase) && !string.Equals(order, "desc", StringComparison.OrdinalIgnoreCase))
             {
                 order = "desc";
-            }
-            if (sort == "sLogText")
-            {
-                sort = " cast(sLogText as varchar(8000)) ";
             }
 
             if (isPage)
