@@ -25,7 +25,7 @@ namespace ProjectManageApp.SqlServerStandIn
         private static readonly Regex DmlBatch = new Regex(@"^\s*(INSERT|UPDATE)\b", Options);
         private static readonly Regex NextStatement = new Regex(@"(\r?\n)(?=\s*SELECT\b)", Options);
         private static readonly Regex DateText = new Regex(
-            @"^\s*(\d{4}-\d{1,2}-\d{1,2}(?:[ T]\d{1,2}:\d{2}(?::\d{2}(?:\.\d{1,7})?)?)?" +
+            @"^\s*(\d{4}[-/]\d{1,2}[-/]\d{1,2}(?:[ T]\d{1,2}:\d{2}(?::\d{2}(?:\.\d{1,7})?)?)?" +
             @"|\d{1,2}/\d{1,2}/\d{4}(?: \d{1,2}:\d{2}(?::\d{2})?(?: ?[AP]M)?)?)\s*$", Options);
 
         /// <summary>

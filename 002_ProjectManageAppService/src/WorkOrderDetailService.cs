@@ -136,7 +136,7 @@ namespace ProjectManageApp.Service
             {
                 try
                 {
-                    this.workOrderDetailRepository.GetDetail();
+                    this.workOrderDetailRepository.Add(orderDetail);
                     unitOfWork.Commit();
                     ts.Complete();
                 }

@@ -40,7 +40,7 @@ namespace ProjectManageApp.Service
        }
        public tWorkOrder GetWorkOrder(int id)
        {
-           var wo = workOrderRepository.GetById(id);
+           var wo = workOrderRepository.Get(o => o.iDDBH == id);
            return wo;
        }
        /// <summary>
@@ -61,7 +61,7 @@ namespace ProjectManageApp.Service
        }      
        public void DeleteWorkOrder(int id)
         {
-            var wo = workOrderRepository.GetById(id);
+            var wo = workOrderRepository.Get(o => o.iDDBH == id);
             workOrderRepository.Delete(wo);
             this.SaveWorkOrder();
         }
@@ -81,7 +81,7 @@ namespace ProjectManageApp.Service
 
            AndSpecification<tWorkOrder> dt = new AndSpecification<tWorkOrder>(dtStart, dtEnd);
 
-           return workOrderRepository.GetPagedList<string>(dt, page, rows, out total, null, a => a.sGuid, true).ToList();
+           return workOrderRepository.GetPagedList<string>(dt, page, rows, out total, null, a => a.sGuid, false).ToList();
        }
        public IEnumerable<Object> GetWorkOrderByEmployee(string emp)
        {

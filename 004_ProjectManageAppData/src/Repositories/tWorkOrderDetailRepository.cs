@@ -75,8 +75,5 @@ namespace ProjectManageApp.Data.Repositories
         public string sNumber { get; set; }
         public string sName { get; set; }
         public string sNametBaseEmployee { get; set; }
-        
-        public DateTime dStartDate { get; set; }
-        public DateTime dEndDate { get; set; }
     }
 }
