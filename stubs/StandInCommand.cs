@@ -13,6 +13,9 @@ namespace ProjectManageApp.SqlServerStandIn
     {
         private readonly ParameterCollection parameters = new ParameterCollection();
 
+        // The SQLite command whose reader was handed out last, for Cancel.
+        private SqliteCommand running;
+
         public override string CommandText { get; set; }
 
         public override int CommandTimeout { get; set; }
@@ -34,10 +37,19 @@ namespace ProjectManageApp.SqlServerStandIn
 
         public override void Cancel()
         {
+            SqliteCommand command = this.running;
+            if (command != null)
+            {
+                command.Cancel();
+            }
         }
 
         public override void Prepare()
         {
+            using (SqliteCommand command = this.CreateSqliteCommand())
+            {
+                command.Prepare();
+            }
         }
 
         protected override DbParameter CreateDbParameter()
@@ -64,6 +76,7 @@ namespace ProjectManageApp.SqlServerStandIn
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
             SqliteCommand command = this.CreateSqliteCommand();
+            this.running = command;
             return new StandInDataReader(command, command.ExecuteReader(behavior));
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using ProjectManageApp.Core.Caching;
 using ProjectManageApp.Data.Infrastructure;
 using ProjectManageApp.SqlServerStandIn;
@@ -55,6 +56,22 @@ namespace ProjectManageApp.Tests
                 }
                 context.SaveChanges();
             }
+        }
+
+        /// <summary>
+        /// Runs seed when the class's database holds no TEntity row yet: the tests of one class
+        /// share a database.
+        /// </summary>
+        protected static void SeedOnce<TEntity>(Action seed) where TEntity : class
+        {
+            using (BaseContext context = new BaseContext())
+            {
+                if (context.Set<TEntity>().Any())
+                {
+                    return;
+                }
+            }
+            seed();
         }
 
         public void Dispose()

@@ -13,23 +13,17 @@ namespace ProjectManageApp.Tests
         public DepartmentEmployeeTests()
         {
             // D2 sorts before D1; D3 is invalid. S1 and S3 are under D1, S2 under D2. E4 is invalid.
-            using (BaseContext context = new BaseContext())
-            {
-                if (context.Set<tBaseDepartment>().Any())
-                {
-                    return;
-                }
-            }
-            Seed(new tBaseDepartment { sGuid = "D1", sName = "工程部", iSort = 2, bValid = true },
-                 new tBaseDepartment { sGuid = "D2", sName = "销售部", iSort = 1, bValid = true },
-                 new tBaseDepartment { sGuid = "D3", sName = "撤销部", iSort = 3, bValid = false },
-                 new tBaseDepartmentSub { sGuid = "S1", sGuidtBaseDepartment = "D1", sName = "一组", iSort = 1, bValid = true },
-                 new tBaseDepartmentSub { sGuid = "S2", sGuidtBaseDepartment = "D2", sName = "二组", iSort = 1, bValid = true },
-                 new tBaseDepartmentSub { sGuid = "S3", sGuidtBaseDepartment = "D1", sName = "三组", iSort = 2, bValid = true },
-                 Employee("E1", "S1", "Zhao", 2, true),
-                 Employee("E2", "S1", "Qian", 1, true),
-                 Employee("E3", "S2", "Sun", 1, true),
-                 Employee("E4", "S3", "Li", 1, false));
+            SeedOnce<tBaseDepartment>(() => Seed(
+                new tBaseDepartment { sGuid = "D1", sName = "工程部", iSort = 2, bValid = true },
+                new tBaseDepartment { sGuid = "D2", sName = "销售部", iSort = 1, bValid = true },
+                new tBaseDepartment { sGuid = "D3", sName = "撤销部", iSort = 3, bValid = false },
+                new tBaseDepartmentSub { sGuid = "S1", sGuidtBaseDepartment = "D1", sName = "一组", iSort = 1, bValid = true },
+                new tBaseDepartmentSub { sGuid = "S2", sGuidtBaseDepartment = "D2", sName = "二组", iSort = 1, bValid = true },
+                new tBaseDepartmentSub { sGuid = "S3", sGuidtBaseDepartment = "D1", sName = "三组", iSort = 2, bValid = true },
+                Employee("E1", "S1", "Zhao", 2, true),
+                Employee("E2", "S1", "Qian", 1, true),
+                Employee("E3", "S2", "Sun", 1, true),
+                Employee("E4", "S3", "Li", 1, false)));
         }
 
         private static tBaseEmployee Employee(string id, string sub, string name, int sort, bool valid)
@@ -100,9 +94,9 @@ namespace ProjectManageApp.Tests
         public void EditDept_moves_the_employee_and_rejects_an_unknown_id()
         {
             Seed(new tBaseDepartment { sGuid = "D1", sName = "工程部", bValid = true },
-                 new tBaseDepartmentSub { sGuid = "S1", sGuidtBaseDepartment = "D1", sName = "一组", bValid = true },
-                 new tBaseDepartmentSub { sGuid = "S2", sGuidtBaseDepartment = "D1", sName = "二组", bValid = true },
-                 new tBaseEmployee { sGuid = "E9", sGuidtBaseDepartmentSub = "S1", sName = "Zhou", bValid = true });
+                new tBaseDepartmentSub { sGuid = "S1", sGuidtBaseDepartment = "D1", sName = "一组", bValid = true },
+                new tBaseDepartmentSub { sGuid = "S2", sGuidtBaseDepartment = "D1", sName = "二组", bValid = true },
+                new tBaseEmployee { sGuid = "E9", sGuidtBaseDepartmentSub = "S1", sName = "Zhou", bValid = true });
             var employees = new BaseEmployeeService(this.Factory, this.UnitOfWork);
 
             employees.EditDept("E9", "S2");

@@ -14,14 +14,7 @@ namespace ProjectManageApp.Tests
         public RoleMenuTests()
         {
             // Top menus M1 (sort 2) and M2 (sort 1); C1 (sort 2) and C2 (sort 1) under M1.
-            using (BaseContext context = new BaseContext())
-            {
-                if (context.Set<tInfoMenu>().Any())
-                {
-                    return;
-                }
-            }
-            Seed(Menu("M1", string.Empty, 2), Menu("M2", string.Empty, 1), Menu("C1", "M1", 2), Menu("C2", "M1", 1));
+            SeedOnce<tInfoMenu>(() => Seed(Menu("M1", string.Empty, 2), Menu("M2", string.Empty, 1), Menu("C1", "M1", 2), Menu("C2", "M1", 1)));
         }
 
         private static tInfoMenu Menu(string id, string parent, int sort)

@@ -18,30 +18,26 @@ namespace ProjectManageApp.Tests
 
         public WorkLogListTests()
         {
-            using (BaseContext context = new BaseContext())
+            SeedOnce<tWorkLog>(() =>
             {
-                if (context.Set<tWorkLog>().Any())
+                foreach (WorkLogModel entry in new[]
                 {
-                    return;
+                    Entry("今天A", Today, "b-今天", true),
+                    Entry("今天B", Today, "a-今天"),
+                    Entry("旧的", DateTime.Today.AddDays(-40).ToString("yyyy-MM-dd"), "旧"),
+                    Entry("区间", "2022-03-10", "b-区间", true),
+                    Entry("区间", "2022-03-31", "a-区间"),
+                    Entry("区间", "2022-04-01", "c-区间", true),
+                    Entry("固定", "2012-02-01", "加班", true),
+                    Entry("固定", "2012-02-02", "正常"),
+                    Entry("固定", "2012-02-26", "期外", true),
+                    Entry("固定", "2012-07-01", "夏季加班", true),
+                    Entry("固定", "2012-07-02", "夏季正常"),
+                })
+                {
+                    Service().WorkLogSave(entry);
                 }
-            }
-            foreach (WorkLogModel entry in new[]
-            {
-                Entry("今天A", Today, "b-今天", true),
-                Entry("今天B", Today, "a-今天"),
-                Entry("旧的", DateTime.Today.AddDays(-40).ToString("yyyy-MM-dd"), "旧"),
-                Entry("区间", "2022-03-10", "b-区间", true),
-                Entry("区间", "2022-03-31", "a-区间"),
-                Entry("区间", "2022-04-01", "c-区间", true),
-                Entry("固定", "2012-02-01", "加班", true),
-                Entry("固定", "2012-02-02", "正常"),
-                Entry("固定", "2012-02-26", "期外", true),
-                Entry("固定", "2012-07-01", "夏季加班", true),
-                Entry("固定", "2012-07-02", "夏季正常"),
-            })
-            {
-                Service().WorkLogSave(entry);
-            }
+            });
         }
 
         private WorkLogService Service()

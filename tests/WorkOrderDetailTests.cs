@@ -15,19 +15,15 @@ namespace ProjectManageApp.Tests
     {
         public WorkOrderDetailTests()
         {
-            using (BaseContext context = new BaseContext())
+            SeedOnce<tWorkOrder>(() =>
             {
-                if (context.Set<tWorkOrder>().Any())
-                {
-                    return;
-                }
-            }
-            // Orders are numbered by IDENTITY; 271 earlier orders make the main order number 272.
-            Seed(Enumerable.Range(1, 271).Select(i => (object)Order("filler-" + i, "旧单", new DateTime(2000, 1, 1), new DateTime(2000, 2, 1))).ToArray());
-            Seed(Order("order-272", "主单", new DateTime(2011, 3, 1), new DateTime(2012, 1, 31, 15, 0, 0)));
-            Seed(Order("order-273", "跨月", new DateTime(2011, 5, 1), new DateTime(2012, 2, 1)));
-            Seed(Order("order-274", "年初", new DateTime(2012, 1, 5), new DateTime(2012, 1, 20)),
-                 Detail("D1", "order-272", "Zhang"), Detail("D2", "order-272", "Li"), Detail("D3", "order-273", "Zhang"), Detail("D4", "order-274", "Wang"));
+                // Orders are numbered by IDENTITY; 271 earlier orders make the main order number 272.
+                Seed(Enumerable.Range(1, 271).Select(i => (object)Order("filler-" + i, "旧单", new DateTime(2000, 1, 1), new DateTime(2000, 2, 1))).ToArray());
+                Seed(Order("order-272", "主单", new DateTime(2011, 3, 1), new DateTime(2012, 1, 31, 15, 0, 0)));
+                Seed(Order("order-273", "跨月", new DateTime(2011, 5, 1), new DateTime(2012, 2, 1)));
+                Seed(Order("order-274", "年初", new DateTime(2012, 1, 5), new DateTime(2012, 1, 20)),
+                     Detail("D1", "order-272", "Zhang"), Detail("D2", "order-272", "Li"), Detail("D3", "order-273", "Zhang"), Detail("D4", "order-274", "Wang"));
+            });
         }
 
         private WorkOrderDetailService Details()

@@ -11,7 +11,7 @@ namespace ProjectManageApp.Data.Infrastructure
         /// <summary>
         /// 配置文件中连接串的名称
         /// </summary>
-        public const string ConnectionStringName = "ProjectManageDomain";
+        private const string ConnectionStringName = "ProjectManageDomain";
 
         static BaseContext()
         {
