@@ -29,11 +29,6 @@ namespace ProjectManageApp.Tests
             return Operators().GetOperators(1, 10, out total, "asc", "sName", new OperatorModel { sLoginName = login }).Single();
         }
 
-        private static BaseContext Fresh()
-        {
-            return new BaseContext();
-        }
-
         [Fact]
         public void Sign_in_finds_the_operator_by_login_name_and_password()
         {
@@ -55,7 +50,7 @@ namespace ProjectManageApp.Tests
             Assert.Equal("secret", op.sPassWord);
             Assert.Equal(new[] { roleA, roleB }.OrderBy(x => x), op.roleIds.Split(',').OrderBy(x => x));
             Assert.Equal(new[] { "角色A", "角色B" }, op.roleNames.Split(',').OrderBy(x => x));
-            using (BaseContext context = Fresh())
+            using (BaseContext context = new BaseContext())
             {
                 Assert.Equal(EncryptAndDecrypt.EncryptTripleDES("secret"), context.Set<tBaseOperator>().Single(o => o.sGuid == op.sGuid).sPassWord);
                 Assert.NotEqual("secret", context.Set<tBaseOperator>().Single(o => o.sGuid == op.sGuid).sPassWord);
@@ -99,7 +94,7 @@ namespace ProjectManageApp.Tests
             Assert.Equal("编辑后", edited.sName);
             Assert.Equal("new-pw", edited.sPassWord);
             Assert.Equal(newRole, edited.roleIds);
-            using (BaseContext context = Fresh())
+            using (BaseContext context = new BaseContext())
             {
                 tWorkEditLog log = context.Set<tWorkEditLog>().Single(l => l.sOperatorType == "修改");
                 Assert.Contains("姓名(编辑前->编辑后)", log.sValue);
@@ -126,7 +121,7 @@ namespace ProjectManageApp.Tests
 
             Operators().DelOperator(first.sGuid + "," + second.sGuid);
 
-            using (BaseContext context = Fresh())
+            using (BaseContext context = new BaseContext())
             {
                 Assert.False(context.Set<tBaseOperator>().Any(o => o.sLoginName.StartsWith("del-")));
                 Assert.False(context.Set<tBaseOperatorRoleMenu>().Any(r => r.sGuidtBaseOperator == first.sGuid || r.sGuidtBaseOperator == second.sGuid));
