@@ -93,9 +93,10 @@ namespace ProjectManageApp.SqlServerStandIn
             {
                 command.Transaction = transaction.Inner;
             }
+            bool written = TSqlTranslator.Writes(this.CommandText);
             foreach (DbParameter parameter in this.parameters)
             {
-                command.Parameters.Add(new SqliteParameter("@" + ParameterCollection.BareName(parameter.ParameterName), TSqlTranslator.ToSqliteValue(parameter.Value)));
+                command.Parameters.Add(new SqliteParameter("@" + ParameterCollection.BareName(parameter.ParameterName), TSqlTranslator.ToSqliteValue(parameter.Value, written)));
             }
             return command;
         }

@@ -49,9 +49,10 @@ namespace ProjectManageApp.SqlServerStandIn
         }
 
         /// <summary>
-        /// A parameter value as SQLite stores it, read as SQL Server reads it.
+        /// A parameter value as SQLite stores it, read as SQL Server reads it; text that an INSERT
+        /// or UPDATE writes (written) stays as it is.
         /// </summary>
-        public static object ToSqliteValue(object value)
+        public static object ToSqliteValue(object value, bool written)
         {
             if (value == null)
             {
@@ -70,7 +71,7 @@ namespace ProjectManageApp.SqlServerStandIn
                 return (double)(decimal)value;
             }
             string text = value as string;
-            if (text != null)
+            if (text != null && !written)
             {
                 // SQL Server converts 'true' and 'false' to bit, and date text to dates, when it
                 // compares them with such columns.
@@ -81,6 +82,14 @@ namespace ProjectManageApp.SqlServerStandIn
                 return NormalizeDate(text) ?? text;
             }
             return value;
+        }
+
+        /// <summary>
+        /// Whether the statement writes rows (an INSERT or UPDATE batch).
+        /// </summary>
+        public static bool Writes(string sql)
+        {
+            return DmlBatch.IsMatch(sql);
         }
 
         /// <summary>

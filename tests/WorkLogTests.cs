@@ -18,9 +18,13 @@ namespace ProjectManageApp.Tests
         [Fact]
         public void WorkLogSave_then_GetWorkLogById_reads_the_log_with_its_detail()
         {
-            string[] keys = Service().WorkLogSave(Entry("王五", "2021-05-06", "安装服务器"));
+            WorkLogModel entry = Entry("王五", "2021-05-06", "2026-12-13");
+            entry.sNametWorkOrder = "true";
+            string[] keys = Service().WorkLogSave(entry);
 
-            var log = Service().GetWorkLogById(keys[0]);
+            // Read back as a later request does, through a context of its own.
+            DatabaseFactory factory = new DatabaseFactory();
+            var log = new WorkLogService(factory, new UnitOfWork(factory), this.CacheManager).GetWorkLogById(keys[0]);
 
             Assert.Equal("王五", log.sNametBaseEmployee);
             Assert.Equal(new System.DateTime(2021, 5, 6), log.dCreateDate);
@@ -28,7 +32,8 @@ namespace ProjectManageApp.Tests
             var detail = Assert.Single(log.tWorkLogDetails);
             Assert.Equal(keys[1], detail.sGuid);
             Assert.Equal(8m, detail.nHoursCount);
-            Assert.Equal("安装服务器", detail.sLogText);
+            Assert.Equal("2026-12-13", detail.sLogText);
+            Assert.Equal("true", detail.sNametWorkOrder);
         }
 
         [Fact]
