@@ -14,7 +14,7 @@ namespace ProjectManageApp.SqlServerStandIn
         private const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.CultureInvariant;
 
         private static readonly Regex ConvertDateTime = new Regex(@"convert\s*\(\s*datetime2?\s*,\s*('[^']*')\s*,\s*121\s*\)", Options);
-        private static readonly Regex SchemaPrefix = new Regex(@"\[dbo\]\.|\bdbo\.|\[ProjectManageDomainStoreContainer\]\.", Options);
+        private static readonly Regex SchemaPrefix = new Regex(@"\[dbo\]\.|\bdbo\.", Options);
         private static readonly Regex Insert = new Regex(@"^(\s*)INSERT\s+(?!INTO\b)", Options);
         private static readonly Regex Delete = new Regex(@"^(\s*)DELETE\s+(?!FROM\b)", Options);
         private static readonly Regex RowCount = new Regex(@"@@ROWCOUNT", Options);

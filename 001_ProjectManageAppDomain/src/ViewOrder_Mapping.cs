@@ -17,7 +17,7 @@ namespace ProjectManageApp.Domain
       this.HasKey(t => new { t.sGuid, t.iDDBH, t.sNumber, t.sName, t.sGuidtBaseEmployee_Leader, t.sNametBaseEmployee_Leader, t.sGuidtBaseMonth, t.sNametBaseMonth, t.dStartDate, t.dEndDate, t.bEndDate, t.nBudgetMoneyTotal, t.sGuidtBaseState, t.sNametBaseState, t.sGuidtBaseCategory, t.sNametBaseCategory, t.bValid, t.sRemark, t.sRangeText, t.sGuidtBaseOperator, t.sNametBaseOperator, t.sGuidtBaseDepartment, t.sNametBaseDepartment, t.sGuidtBaseDepartmentSub, t.sNametBaseDepartmentSub, t.nClearArrearssTotal, t.DetailGuid, t.sGuidtWorkOrder, t.sGuidtBaseEmployee, t.sNametBaseEmployee, t.nWorkDateCount, t.nBudgetMoney, t.OrderDetailsRemark, t.sTaskText, t.nClearArrears, t.DetailDepartmentGuid, t.DetailDepartmentName, t.DetailDepartmentSubGuid, t.DetailDepartmentSubName });
 
       // Table & Column Mappings
-      this.ToTable("ViewOrder", "ProjectManageDomainStoreContainer");
+      this.ToTable("ViewOrder");
       // The string columns use IsUnicode(false), so they map to non-Unicode varchar storage. Their
       // maximum lengths must match the view's column sizes, or the generated model will disagree
       // with the database.

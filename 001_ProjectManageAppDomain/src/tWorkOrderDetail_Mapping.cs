@@ -28,8 +28,8 @@ namespace ProjectManageApp.Domain
             Property(t => t.nWorkDateCount).HasColumnName("nWorkDateCount");
             Property(t => t.nBudgetMoney).HasColumnName("nBudgetMoney");
             // Remarks over 60 characters fail validation on save.
-            Property(t => t.sRemark).HasColumnName("sRemark").IsRequired().IsUnicode(false).HasMaxLength(60);
-            Property(t => t.sTaskText).HasColumnName("sTaskText").IsRequired().IsUnicode(false);
+            Property(t => t.sRemark).HasColumnName("sRemark").IsRequired().IsUnicode(true).HasMaxLength(60);
+            Property(t => t.sTaskText).HasColumnName("sTaskText").IsRequired().IsUnicode(true);
 
             //2014-12-3 添加 部门
             Property(t => t.sGuidtBaseDepartment).HasColumnName("sGuidtBaseDepartment").IsRequired().IsUnicode(false).HasMaxLength(50);

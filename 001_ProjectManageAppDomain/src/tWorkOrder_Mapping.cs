@@ -39,12 +39,10 @@ namespace ProjectManageApp.Domain
             this.Property(t => t.sGuidtBaseCategory).HasColumnName("sGuidtBaseCategory").IsRequired().IsUnicode(false).HasMaxLength(50);
             this.Property(t => t.sNametBaseCategory).HasColumnName("sNametBaseCategory").IsRequired().HasMaxLength(50);
             this.Property(t => t.bValid).HasColumnName("bValid");
-            // Remark is non-Unicode and limited to 200 characters, unlike sName which is Unicode
-            // up to 1000.
-            this.Property(t => t.sRemark).HasColumnName("sRemark").IsRequired().IsUnicode(false).HasMaxLength(200);
-            // No max length, so this becomes an unbounded non-Unicode column; non-Latin text may
-            // not survive.
-            this.Property(t => t.sRangeText).HasColumnName("sRangeText").IsRequired().IsUnicode(false);
+            // Remark is limited to 200 characters, unlike sName which allows up to 1000.
+            this.Property(t => t.sRemark).HasColumnName("sRemark").IsRequired().IsUnicode(true).HasMaxLength(200);
+            // No max length, so this becomes an unbounded Unicode column.
+            this.Property(t => t.sRangeText).HasColumnName("sRangeText").IsRequired().IsUnicode(true);
             this.Property(t => t.sGuidtBaseOperator).HasColumnName("sGuidtBaseOperator").IsRequired().IsUnicode(false).HasMaxLength(50);
             this.Property(t => t.sNametBaseOperator).HasColumnName("sNametBaseOperator").IsRequired().HasMaxLength(50);
             this.Property(t => t.sGuidtBaseDepartment).HasColumnName("sGuidtBaseDepartment").IsRequired().IsUnicode(false).HasMaxLength(50);

@@ -156,8 +156,8 @@ CREATE TABLE [dbo].[tWorkOrder] (
     [sGuidtBaseCategory] varchar(50) NOT NULL,
     [sNametBaseCategory] nvarchar(50) NOT NULL,
     [bValid] bit NOT NULL,
-    [sRemark] varchar(200) NOT NULL,
-    [sRangeText] varchar(max) NOT NULL,
+    [sRemark] nvarchar(200) NOT NULL,
+    [sRangeText] nvarchar(max) NOT NULL,
     [sGuidtBaseOperator] varchar(50) NOT NULL,
     [sNametBaseOperator] nvarchar(50) NOT NULL,
     [sGuidtBaseDepartment] varchar(50) NOT NULL,
@@ -177,8 +177,8 @@ CREATE TABLE [dbo].[tWorkOrderDetail] (
     [sNametBaseEmployee] nvarchar(50) NOT NULL,
     [nWorkDateCount] decimal(18, 2) NOT NULL,
     [nBudgetMoney] decimal(18, 2) NOT NULL,
-    [sRemark] varchar(60) NOT NULL,
-    [sTaskText] varchar(max) NOT NULL,
+    [sRemark] nvarchar(60) NOT NULL,
+    [sTaskText] nvarchar(max) NOT NULL,
     [sGuidtBaseDepartment] varchar(50) NOT NULL,
     [sNametBaseDepartment] nvarchar(50) NOT NULL,
     [sGuidtBaseDepartmentSub] varchar(50) NOT NULL,
@@ -188,11 +188,8 @@ CREATE TABLE [dbo].[tWorkOrderDetail] (
 )
 GO
 
-CREATE SCHEMA [ProjectManageDomainStoreContainer]
-GO
-
 -- One row per work order detail line, with the columns of its order.
-CREATE VIEW [ProjectManageDomainStoreContainer].[ViewOrder] AS
+CREATE VIEW [dbo].[ViewOrder] AS
 SELECT o.[sGuid], o.[iDDBH], o.[sNumber], o.[sName], o.[sGuidtBaseEmployee_Leader], o.[sNametBaseEmployee_Leader],
        o.[sGuidtBaseMonth], o.[sNametBaseMonth], o.[dStartDate], o.[dEndDate], o.[bEndDate], o.[d_StopDate],
        o.[nBudgetMoneyTotal], o.[sGuidtBaseState], o.[sNametBaseState], o.[sGuidtBaseCategory], o.[sNametBaseCategory],
