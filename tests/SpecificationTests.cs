@@ -35,6 +35,8 @@ namespace ProjectManageApp.Tests
 
             Assert.False(Matches(valid.And(name), op));
             Assert.True(Matches(valid | name, op));
+            Assert.True(Matches(valid || name, op));
+            Assert.False(Matches(valid && name, op));
             Assert.True(Matches(!valid & name, op));
         }
     }

@@ -36,6 +36,10 @@ namespace ProjectManageApp.Tests
                 {
                     Service().WorkLogSave(entry);
                 }
+                // The overtime log of 2012-02-01 gets a second detail, so a join over details meets it twice.
+                string twoDetails = Service().GetWorkLogLists(1, 1, out long total, "asc", "dCreateDate", new WorkLogQuery { CreateDateStart = "2012-02-01", CreateDateEnd = "2012-02-01" }).Single().sGuid;
+                Seed(new tWorkLogDetail { sGuid = "second", sGuidtWorkLog = twoDetails, sGuidtWorkOrder = "w1", sNametWorkOrder = "布线", sGuidtBaseNoWork = string.Empty, sNametBaseNoWork = string.Empty,
+                                          nHoursCount = 1, sLogText = "补记", sGuidtBaseTest = string.Empty, sNametBaseTest = string.Empty, sApprovalPerson = string.Empty });
             });
         }
 
@@ -94,6 +98,7 @@ namespace ProjectManageApp.Tests
             long total;
             var winter = Service().GetWorkLogs(1, 10, out total, "asc", "dCreateDate", new WorkLogQuery());
             Assert.Equal(new DateTime(2012, 2, 1), winter.Single().dCreateDate);
+            Assert.Equal(1, total);
 
             var summer = Service().GetWorkLogsTest(1, 10, out total, "asc", "dCreateDate", new WorkLogQuery());
             Assert.Equal(1, total);

@@ -52,7 +52,8 @@ namespace ProjectManageApp.Tests
             Assert.Equal(272, page[0].iDDBH);
             Assert.Equal("N-order-272", page[0].sNumber);
 
-            Assert.Equal(3, Details().GetDetailPagedList1(1, 2, out total, "asc", "sNametBaseEmployee", null).Count());
+            var rows = Details().GetDetailPagedList1(1, 2, out total, "asc", "sNametBaseEmployee", null);
+            Assert.Equal(new[] { "Li", "Wang", "Zhang" }, rows.Select(r => (string)r.GetType().GetProperty("sNametBaseEmployee").GetValue(r)).OrderBy(n => n));
             Assert.Equal(3, total);
 
             var early = Details().GetPagedListTest(1, 10, out total, "asc", "sName", null).Single();

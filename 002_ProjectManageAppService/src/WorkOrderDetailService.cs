@@ -83,23 +83,21 @@ namespace ProjectManageApp.Service
 
         public IEnumerable<Test> GetDetailPagedList(int page, int rows, out long total, string order, string sort, Test test)
         {
-            // The upper bound is written with DateTime.ToString(), so its text follows the current
-            // culture. The whole filter reaches the repository as a SQL text fragment. The same
-            // whole-last-day rule applies as in GetPagedList.
-            string filter = "dStartDate >= '2011-01-01' and dEndDate <'" + DateTime.Parse("2012-01-31").AddDays(1).ToString()+"'";
+            // The filter reaches the repository as a SQL text fragment; the upper bound goes with it
+            // as a parameter. The same whole-last-day rule applies as in GetPagedList.
+            string filter = "dStartDate >= '2011-01-01' and dEndDate < @dEndDate";
             bool s = order == "asc" ? true : false;
-            List<Test> list = workOrderDetailRepository.GetDetailPagedList(filter, page, rows, out total, sort, s).ToList();
+            List<Test> list = workOrderDetailRepository.GetDetailPagedList(filter, page, rows, out total, sort, s, new SqlParameter("@dEndDate", DateTime.Parse("2012-01-31").AddDays(1))).ToList();
 
             return list;
         }
 
         public IEnumerable<object> GetDetailPagedList1(int page, int rows, out long total, string order, string sort, Test test)
         {
-            // Same filter text as GetDetailPagedList, including its culture-dependent date
-            // formatting.
-            string filter = "dStartDate >= '2011-01-01' and dEndDate <'" + DateTime.Parse("2012-01-31").AddDays(1).ToString() + "'";
+            // Same filter text and parameter as GetDetailPagedList.
+            string filter = "dStartDate >= '2011-01-01' and dEndDate < @dEndDate";
             bool s = order == "asc" ? true : false;
-            List<object> list = workOrderDetailRepository.GetDetailPagedList1(filter, page, rows, out total, sort, s).ToList();
+            List<object> list = workOrderDetailRepository.GetDetailPagedList1(filter, page, rows, out total, sort, s, new SqlParameter("@dEndDate", DateTime.Parse("2012-01-31").AddDays(1))).ToList();
 
             return list;
         }

@@ -19,7 +19,7 @@ namespace ProjectManageApp.Data.Infrastructure
             // Only public properties of T are found, and the name match is case-sensitive.
             var property = type.GetProperty(propertyName);
             if (property == null)
-                throw new ArgumentException("propertyName", "Not Exist");
+                throw new ArgumentException("Not Exist: " + propertyName, "propertyName");
 
             //创建表达式
             var parameter = Expression.Parameter(type, "p");
@@ -64,7 +64,7 @@ namespace ProjectManageApp.Data.Infrastructure
 
             // Fails for both an unknown plain property and an unknown related-record property.
             if (dropdowninfo == null)
-                throw new ArgumentException("propertyName", "Not Exist");
+                throw new ArgumentException("Not Exist: " + sort, "sort");
 
             //创建表达式
             var parameter = Expression.Parameter(type, "p");
@@ -79,7 +79,7 @@ namespace ProjectManageApp.Data.Infrastructure
                 // type are found.
                 childproperty = childtype.GetProperty(propertyName);
                 if (childproperty == null)
-                    throw new ArgumentException("propertyName", "Not Exist");
+                    throw new ArgumentException("Not Exist: " + sort, "sort");
                 secondpropertyAccess = Expression.MakeMemberAccess(firstpropertyAccess, childproperty);
                 orderByExpression = Expression.Lambda(secondpropertyAccess, parameter);
             }

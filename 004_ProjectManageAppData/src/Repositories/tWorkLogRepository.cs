@@ -22,7 +22,7 @@ namespace ProjectManageApp.Data.Repositories
         public IQueryable<tWorkLog> GetWorkLogs()
         {
             return DataContext.tWorkLogs.GroupJoin(DataContext.tWorkLogDetails, s => s.sGuid, d => d.sGuidtWorkLog, (s, g) => new { s, g })
-            .SelectMany(h => h.g.DefaultIfEmpty(), (h, a) => h.s);
+            .SelectMany(h => h.g.DefaultIfEmpty(), (h, a) => h.s).Distinct();
         }
           /// <summary>
           /// 带有 include的分页方法
@@ -59,7 +59,7 @@ namespace ProjectManageApp.Data.Repositories
          var h= DataContext.tWorkLogs.GroupJoin(DataContext.tWorkLogDetails, s => s.sGuid, d => d.sGuidtWorkLog, (s, g) => new { s, g })
          
          .SelectMany(x => x.g.DefaultIfEmpty(),
-         (x, a) => x.s).Where(spec.SatisfiedBy());
+         (x, a) => x.s).Distinct().Where(spec.SatisfiedBy());
             total = h.Count();
             if (orderBy != null)
             {

@@ -29,18 +29,18 @@ namespace ProjectManageApp.Data.Repositories
 
         }
 
-        public IEnumerable<Test> GetDetailPagedList(string where, int pageIndex, int pageSize, out long total, string orderBy, bool descending)
+        public IEnumerable<Test> GetDetailPagedList(string where, int pageIndex, int pageSize, out long total, string orderBy, bool descending, params object[] parameters)
         {
-            var baseQuery = DataContext.Database.SqlQuery<Test>("select a.sGuid,a.iDDBH,a.sNumber,a.sName,b.sNametBaseEmployee from tWorkOrderDetail b join tWorkOrder a on b.sGuidtWorkOrder = a.sguid where " + where).AsQueryable();
+            var baseQuery = DataContext.Database.SqlQuery<Test>("select a.sGuid,a.iDDBH,a.sNumber,a.sName,b.sNametBaseEmployee from tWorkOrderDetail b join tWorkOrder a on b.sGuidtWorkOrder = a.sguid where " + where, parameters).AsQueryable();
             total = baseQuery.Count();
             return baseQuery.OrderBy(orderBy, descending)
                         .Skip((pageIndex - 1) * pageSize)
                         .Take(pageSize)
                         .AsEnumerable();
         }
-        public IEnumerable<object> GetDetailPagedList1(string where, int pageIndex, int pageSize, out long total, string orderBy, bool descending)
+        public IEnumerable<object> GetDetailPagedList1(string where, int pageIndex, int pageSize, out long total, string orderBy, bool descending, params object[] parameters)
         {
-            var baseQuery = DataContext.Database.SqlQuery<object>("select a.sGuid,a.iDDBH,a.sNumber,a.sName,b.sNametBaseEmployee from tWorkOrderDetail b join tWorkOrder a on b.sGuidtWorkOrder = a.sguid where " + where).AsQueryable();
+            var baseQuery = DataContext.Database.SqlQuery<Test>("select a.sGuid,a.iDDBH,a.sNumber,a.sName,b.sNametBaseEmployee from tWorkOrderDetail b join tWorkOrder a on b.sGuidtWorkOrder = a.sguid where " + where, parameters).AsQueryable();
             total = baseQuery.Count();
             return baseQuery.AsEnumerable();
         }

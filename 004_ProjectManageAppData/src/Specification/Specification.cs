@@ -34,7 +34,7 @@ namespace ProjectManageApp.Data.Specification
         //重载true运算符
         public static bool operator true(Specification<TEntity> specification)
         {
-            return true;
+            return false;
         }
     }
 }
