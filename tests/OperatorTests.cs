@@ -103,13 +103,25 @@ namespace ProjectManageApp.Tests
                 Assert.Equal(RequestHelper.GetMAC(), log.sMAC);
                 Assert.Equal(string.Empty, log.sIP);
             }
+
+            edited.roleIds = string.Empty;
+            Operators().EditOperator(edited);
+            Assert.Equal(string.Empty, Operators().GetOperators(1, 10, out total, "asc", "sName", new OperatorModel { sLoginName = "editor" }).Single().roleIds);
         }
 
         [Fact]
-        public void EditOperator_of_an_unknown_operator_raises_the_error()
+        public void EditOperator_of_an_unknown_operator_or_with_invalid_values_raises_the_error()
         {
             var ex = Assert.Throws<Exception>(() => Operators().EditOperator(new OperatorModel { sGuid = "missing", sPassWord = "x", Timestamp = string.Empty }));
             Assert.Equal("无法获取操作员信息", ex.Message);
+
+            OperatorModel op = AddOperator("too-long", "原名", "x");
+            op.sName = new string('名', 51);
+            Assert.Throws<Exception>(() => Operators().EditOperator(op));
+            using (BaseContext context = new BaseContext())
+            {
+                Assert.Equal("原名", context.Set<tBaseOperator>().Single(o => o.sLoginName == "too-long").sName);
+            }
         }
 
         [Fact]

@@ -53,6 +53,8 @@ namespace ProjectManageApp.Tests
 
             Orders().DeleteWorkOrder(number);
             Assert.DoesNotContain(Orders().GetWorkOrders(), o => o.sGuid == "crud");
+
+            Assert.ThrowsAny<Exception>(() => Orders().CreateWorkOrder(WorkOrderHelper.Order("no-name", null, new DateTime(2024, 1, 1), new DateTime(2024, 2, 1))));
         }
 
         [Fact]
@@ -68,17 +70,19 @@ namespace ProjectManageApp.Tests
         }
 
         [Fact]
-        public void GetPagedList_takes_orders_of_2011_through_the_whole_of_31_January_2012_by_key()
+        public void GetPagedList_takes_the_orders_between_the_given_dates_through_the_whole_last_day_in_the_given_order()
         {
             Seed(WorkOrderHelper.Order("p-b", "在内", new DateTime(2011, 1, 1), new DateTime(2011, 6, 1)),
                  WorkOrderHelper.Order("p-a", "最后一天", new DateTime(2011, 2, 1), new DateTime(2012, 1, 31, 23, 0, 0)),
                  WorkOrderHelper.Order("p-c", "次月", new DateTime(2011, 2, 1), new DateTime(2012, 2, 1)),
                  WorkOrderHelper.Order("p-d", "太早", new DateTime(2010, 12, 31), new DateTime(2011, 6, 1)));
+            var window = new tWorkOrder { dStartDate = new DateTime(2011, 1, 1), dEndDate = new DateTime(2012, 1, 31) };
             long total;
 
-            Assert.Equal(new[] { "p-a" }, Orders().GetPagedList(1, 1, out total, "desc", "sName", null).Select(o => o.sGuid));
+            Assert.Equal(new[] { "p-b" }, Orders().GetPagedList(1, 1, out total, "asc", "sName", window).Select(o => o.sGuid));
             Assert.Equal(2, total);
-            Assert.Equal(new[] { "p-b" }, Orders().GetPagedList(2, 1, out total, "desc", "sName", null).Select(o => o.sGuid));
+            Assert.Equal(new[] { "p-b" }, Orders().GetPagedList(2, 1, out total, "desc", "sName", window).Select(o => o.sGuid));
+            Assert.Equal(new[] { "p-b", "p-d", "p-a", "p-c" }, Orders().GetPagedList(1, 10, out total, "asc", "sName", new tWorkOrder { dEndDate = new DateTime(2012, 2, 1) }).Select(o => o.sGuid));
         }
 
         [Fact]

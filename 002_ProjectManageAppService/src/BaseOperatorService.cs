@@ -139,10 +139,10 @@ namespace ProjectManageApp.Service
                 baseOperatorRepository.Update(op);
                
                 //先删除角色-菜单
+                baseOperatorRoleMenuRepository.Delete(r => r.sGuidtBaseOperator == operatorModel.sGuid);
                 if (!string.IsNullOrEmpty(operatorModel.roleIds))
                 {
                     string[] roleIdArray = operatorModel.roleIds.Split(',');
-                    baseOperatorRoleMenuRepository.Delete(r => r.sGuidtBaseOperator == operatorModel.sGuid);
                     foreach (string roleId in roleIdArray)
                     {
                         baseOperatorRoleMenuRepository.Add(new tBaseOperatorRoleMenu
@@ -158,6 +158,7 @@ namespace ProjectManageApp.Service
             catch (System.Data.Entity.Validation.DbEntityValidationException e)
             {
                 var data = e.Data;
+                throw new Exception(e.Message);
             }
             catch (System.Data.Entity.Infrastructure.DbUpdateConcurrencyException)
             {
@@ -231,6 +232,10 @@ namespace ProjectManageApp.Service
                 {
                     string id = idArray[i];
                     tBaseOperator op = baseOperatorRepository.Get(o => o.sGuid == id);
+                    if (op == null)
+                    {
+                        throw new Exception("无法获取删除操作员信息");
+                    }
                     baseOperatorRepository.Delete(op);
                     //插入工作变动日志
                     string log = baseOperatorRepository.GetDeletedOperatorLogInfo(op);

@@ -72,7 +72,7 @@ namespace ProjectManageApp.Service
             var spec3 = new DirectSpecification<tWorkLog>(d => d.tWorkLogDetails.Where(a => a.bOvertime == true).Count() != 0);
             var spec4 = new AndSpecification<tWorkLog>(spec2, spec3);
 
-            var entitis = workLogRepository.GetPagedList(spec4, page, rows, out total, "tWorkLogDetails", sort, true).ToList();
+            var entitis = workLogRepository.GetPagedList(spec4, page, rows, out total, "tWorkLogDetails", sort, order == "asc").ToList();
             return entitis;
         }
 

@@ -44,8 +44,7 @@ namespace ProjectManageApp.Service
            return wo;
        }
        /// <summary>
-       /// Any exception from Add or the commit is swallowed, so callers cannot tell that the create
-       /// failed.
+       /// Any exception from Add or the commit reaches the caller.
        /// </summary>
        public void CreateWorkOrder(ProjectManageApp.Domain.tWorkOrder workOrder)
        { 
@@ -56,7 +55,7 @@ namespace ProjectManageApp.Service
            }
            catch (Exception) 
            { 
-           
+               throw;
            }
        }      
        public void DeleteWorkOrder(int id)
@@ -66,22 +65,23 @@ namespace ProjectManageApp.Service
             this.SaveWorkOrder();
         }
        /// <summary>
-       /// The order, sort and workOrder arguments are not used. Results are always ascending by
-       /// sGuid.
+       /// Orders between the start and end dates set on workOrder, sorted by sort (sGuid when none)
+       /// in the given order.
        /// </summary>
        public IEnumerable<tWorkOrder> GetPagedList(int page, int rows, out long total, string order, string sort, tWorkOrder workOrder)
        {
-           // The end bound adds one day and is compared with "<", so the whole of 31 January 2012
-           // is included.
-           var startTime = DateTime.Parse("2011-01-01");
-           var endTime = DateTime.Parse("2012-01-31").AddDays(1);
+           // A date that workOrder leaves unset does not filter. The end bound adds one day and is
+           // compared with "<", so the whole last day is included.
+           DateTime? startTime = workOrder != null && workOrder.dStartDate != default(DateTime) ? workOrder.dStartDate : (DateTime?)null;
+           DateTime? endTime = workOrder != null && workOrder.dEndDate != default(DateTime) ? workOrder.dEndDate.AddDays(1) : (DateTime?)null;
 
-           var dtStart = new DirectSpecification<tWorkOrder>(d => d.dStartDate >= startTime);
-           var dtEnd = new DirectSpecification<tWorkOrder>(d => d.dEndDate < endTime);
+           var dtStart = new DirectSpecification<tWorkOrder>(d => startTime == null || d.dStartDate >= startTime);
+           var dtEnd = new DirectSpecification<tWorkOrder>(d => endTime == null || d.dEndDate < endTime);
 
            AndSpecification<tWorkOrder> dt = new AndSpecification<tWorkOrder>(dtStart, dtEnd);
 
-           return workOrderRepository.GetPagedList<string>(dt, page, rows, out total, null, a => a.sGuid, false).ToList();
+           bool isAsc = order == "asc" ? true : false;
+           return workOrderRepository.GetPagedList(dt, page, rows, out total, null, sort ?? "sGuid", isAsc).ToList();
        }
        public IEnumerable<Object> GetWorkOrderByEmployee(string emp)
        {
