@@ -46,12 +46,12 @@ namespace ProjectManageApp.SqlServerStandIn
         }
 
         /// <summary>
-        /// One T-SQL batch as SQLite statements: no schemas; IDENTITY and rowversion columns kept up
+        /// One T-SQL batch as SQLite statements: IDENTITY and rowversion columns kept up
         /// by triggers; text columns compared without case, as SQL Server's default collation does.
         /// </summary>
         private static IEnumerable<string> ToSqlite(string batch)
         {
-            if (batch.Trim().Length == 0 || Regex.IsMatch(batch, @"^\s*CREATE\s+SCHEMA\b", Options))
+            if (batch.Trim().Length == 0)
             {
                 yield break;
             }
