@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 namespace ProjectManageApp.Domain
 {
     /// <summary>
-    /// Charge item record with sort order, name and validity flag; no mapping configures it.
+    /// Charge item record with sort order, name and validity flag.
     /// </summary>
     public class tBaseChargesItem
     {

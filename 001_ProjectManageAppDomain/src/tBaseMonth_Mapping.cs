@@ -25,7 +25,7 @@ namespace ProjectManageApp.Domain
                 .IsUnicode(false)
                 .HasMaxLength(50);
 
-            // Both dates are plain required columns; nothing here checks that dStartDate precedes
+            // Both dates may be null; nothing here checks that dStartDate precedes
             // dEndDate.
             this.Property(t => t.dStartDate)
                 .HasColumnName("dStartDate");

@@ -48,8 +48,8 @@ namespace ProjectManageApp.Domain
         [Display(Name="有效")]
         public bool bValid { get; set; }
         /// <summary>
-        /// A byte array carrying no mapping attribute here; whether it acts as a concurrency token
-        /// depends on configuration elsewhere.
+        /// Row version; the database sets it on every insert and update (computed in
+        /// tBaseOperator_Mapping).
         /// </summary>
         public byte[] Timestamp { get; set; }
 

@@ -3,8 +3,7 @@ using System.ComponentModel.DataAnnotations;
 namespace ProjectManageApp.Domain
 {
 /// <summary>
-/// Has no mapping in view and refers to an operator rather than an employee, unlike
-/// tBaseRoleRangeQueryPermission.
+/// Refers to an operator rather than an employee, unlike tBaseRoleRangeQueryPermission.
 /// </summary>
 public class tBaseOperatorRoleRangeQuery
     {

@@ -22,8 +22,7 @@ namespace ProjectManageApp.Domain
     }
    
     /// <summary>
-    /// Same base columns as tBaseTest minus the book fields; neither class has a mapping here, so
-    /// table layout comes from convention.
+    /// Same base columns as tBaseTest minus the book fields.
     /// </summary>
     public class tBaseNoWork
     {

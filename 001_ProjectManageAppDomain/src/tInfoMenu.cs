@@ -53,8 +53,7 @@ namespace ProjectManageApp.Domain
         ///备注
         public  string sRemark { get; set; }
         /// <summary>
-        /// Children and parent (tInfoMenu_1) presumably pair with sGuidParent, but no mapping here
-        /// ties them together.
+        /// Children and parent (tInfoMenu_1), tied through sGuidParent by tInfoMenu_Mapping.
         /// </summary>
         public virtual ICollection<tInfoMenu> tInfoMenus { get; set; }
         public virtual tInfoMenu tInfoMenu_1 { get; set; }

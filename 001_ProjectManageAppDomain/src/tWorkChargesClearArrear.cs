@@ -4,8 +4,7 @@ using System.Data.Entity.ModelConfiguration;
 namespace ProjectManageApp.Domain
 {
     /// <summary>
-    /// Links one work-log detail to one charge with the amount cleared and the date; no mapping
-    /// configures it.
+    /// Links one work-log detail to one charge with the amount cleared and the date.
     /// </summary>
     public class tWorkChargesClearArrear
     {

@@ -8,7 +8,7 @@ namespace ProjectManageApp.Domain
     public class tWorkLog_Mapping : EntityTypeConfiguration<tWorkLog>
     {
         /// <summary>
-        /// Maps tWorkLog; the file is named after the entity, but it holds only its configuration.
+        /// Maps tWorkLog to its table.
         /// </summary>
         public tWorkLog_Mapping()
         {

@@ -2,7 +2,7 @@ using System.ComponentModel.DataAnnotations;
 namespace ProjectManageApp.Domain
 {
     /// <summary>
-    /// Only the mapping is shown; the tWorkOrder entity must expose every property configured here.
+    /// Maps tWorkOrder to its table.
     /// </summary>
     public class tWorkOrder_Mapping : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<tWorkOrder>
     {

@@ -4,11 +4,11 @@ using System.ComponentModel.DataAnnotations;
 
 namespace ProjectManageApp.Domain
 {
-    // viewOrders
+    // ViewOrder
     public class ViewOrder
     {
         /// <summary>
-        /// A flat row of the viewOrders view that joins an order with one of its detail lines, so
+        /// A flat row of the ViewOrder view that joins an order with one of its detail lines, so
         /// one order can show up on several rows.
         /// </summary>
         public String sGuid { get; set; }
