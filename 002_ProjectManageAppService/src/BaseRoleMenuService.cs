@@ -42,21 +42,19 @@ namespace ProjectManageApp.Service
 			List<RoleModel> roleModels = new List<RoleModel>();
 			// One grant query runs per role on the page, so a page of rows roles issues rows extra
 			// queries.
-			List<tBaseRoleMenu> roleMenus = this.baseRoleMenuRepository.GetPagedList(directSpecification, page, rows, out total, null, sort, order == "asc").ToList<tBaseRoleMenu>();
+			List<tBaseRoleMenu> roleMenus = this.baseRoleMenuRepository.GetPagedList(directSpecification, page, rows, out total, null, sort, order == "asc").ToList();
 			foreach (tBaseRoleMenu roleMenu in roleMenus)
 			{
-				string str = null;
-				string str1 = null;
 				// Loads the role's grants with their menu, ordered by parent menu then menu sort
 				// order, so authIds and authNames list menus in that order and in step with each
 				// other.
-				List<tBaseRoleMenuPermission> list = this.baseRoleMenuPermissionRepository.GetEntitys<object>(new DirectSpecification<tBaseRoleMenuPermission>(a => a.sGuidtBaseRoleMenu == roleMenu.sGuid), "tInfoMenu", a => new { sGuidParent = a.tInfoMenu.sGuidParent, iSort = a.tInfoMenu.iSort }, false).ToList<tBaseRoleMenuPermission>();
-				str = string.Empty;
-				str1 = string.Empty;
-				if (list.Count<tBaseRoleMenuPermission>() > 0)
+				List<tBaseRoleMenuPermission> permissions = this.baseRoleMenuPermissionRepository.GetEntitys<object>(new DirectSpecification<tBaseRoleMenuPermission>(a => a.sGuidtBaseRoleMenu == roleMenu.sGuid), "tInfoMenu", a => new { sGuidParent = a.tInfoMenu.sGuidParent, iSort = a.tInfoMenu.iSort }, false).ToList();
+				string authIds = string.Empty;
+				string authNames = string.Empty;
+				if (permissions.Count > 0)
 				{
-					str = string.Join(",", list.Select<tBaseRoleMenuPermission, string>((tBaseRoleMenuPermission p) => p.tInfoMenu.sGuid).ToArray<string>());
-					str1 = string.Join(",", list.Select<tBaseRoleMenuPermission, string>((tBaseRoleMenuPermission p) => p.tInfoMenu.sName).ToArray<string>());
+					authIds = string.Join(",", permissions.Select(p => p.tInfoMenu.sGuid).ToArray());
+					authNames = string.Join(",", permissions.Select(p => p.tInfoMenu.sName).ToArray());
 				}
 				roleModels.Add(new RoleModel()
 				{
@@ -65,8 +63,8 @@ namespace ProjectManageApp.Service
 					iSort = roleMenu.iSort,
 					bValid = roleMenu.bValid,
 					bAll = roleMenu.bAll,
-					authIds = str,
-					authNames = str1
+					authIds = authIds,
+					authNames = authNames
 				});
 			}
 			return roleModels;
@@ -76,16 +74,16 @@ namespace ProjectManageApp.Service
 		{
 			try
 			{
-				tBaseRoleMenu byId = this.baseRoleMenuRepository.GetById(roleModel.sGuid);
-				if (byId == null)
+				tBaseRoleMenu roleMenu = this.baseRoleMenuRepository.GetById(roleModel.sGuid);
+				if (roleMenu == null)
 				{
 					throw new Exception("无法获取角色信息");
 				}
-				byId.sName = roleModel.sName;
-				byId.bAll = roleModel.bAll;
-				byId.bValid = roleModel.bValid;
-				byId.iSort = roleModel.iSort;
-				this.baseRoleMenuRepository.Update(byId);
+				roleMenu.sName = roleModel.sName;
+				roleMenu.bAll = roleModel.bAll;
+				roleMenu.bValid = roleModel.bValid;
+				roleMenu.iSort = roleModel.iSort;
+				this.baseRoleMenuRepository.Update(roleMenu);
 				if (roleModel.sGuid != string.Empty)
 				{
 					// Clears every existing grant for the role before the new ones are added, so
@@ -97,21 +95,21 @@ namespace ProjectManageApp.Service
 				{
 					// Each comma-separated entry becomes one grant row with a fresh key; "a,b"
 					// adds two rows, and repeated ids add repeated rows.
-					string[] strArrays = roleModel.authIds.Split(new char[] { ',' });
-					for (int i = 0; i < (int)strArrays.Length; i++)
+					string[] authIdArray = roleModel.authIds.Split(',');
+					for (int i = 0; i < authIdArray.Length; i++)
 					{
 						this.baseRoleMenuPermissionRepository.Add(new tBaseRoleMenuPermission()
 						{
 							sGuid = Guid.NewGuid().ToString("N"),
 							sGuidtBaseRoleMenu = roleModel.sGuid,
-							sGuidtInfoMenu = strArrays[i]
+							sGuidtInfoMenu = authIdArray[i]
 						});
 					}
 				}
 				this.unitOfWork.Commit();
 				// Runs only after a successful commit, so the cached role list from RoleCombobox
 				// is dropped whenever stored roles change and the next read reloads them.
-				this.cacheManager.RemoveByPattern("ProjectManageApp|RoleMenu");
+				this.cacheManager.RemoveByPattern(CacheKey);
 			}
 			catch (Exception exception)
 			{
@@ -123,10 +121,10 @@ namespace ProjectManageApp.Service
 
 		public void AddRole(RoleModel roleModel)
 		{
-			string str = Guid.NewGuid().ToString("N");
+			string roleGuid = Guid.NewGuid().ToString("N");
 			this.baseRoleMenuRepository.Add(new tBaseRoleMenu()
 			{
-				sGuid = str,
+				sGuid = roleGuid,
 				sName = roleModel.sName,
 				iSort = roleModel.iSort,
 				bAll = roleModel.bAll,
@@ -134,19 +132,19 @@ namespace ProjectManageApp.Service
 			});
 			if (roleModel.authIds != string.Empty)
 			{
-				string[] strArrays = roleModel.authIds.Split(new char[] { ',' });
-				for (int i = 0; i < (int)strArrays.Length; i++)
+				string[] authIdArray = roleModel.authIds.Split(',');
+				for (int i = 0; i < authIdArray.Length; i++)
 				{
 					this.baseRoleMenuPermissionRepository.Add(new tBaseRoleMenuPermission()
 					{
 						sGuid = Guid.NewGuid().ToString("N"),
-						sGuidtBaseRoleMenu = str,
-						sGuidtInfoMenu = strArrays[i]
+						sGuidtBaseRoleMenu = roleGuid,
+						sGuidtInfoMenu = authIdArray[i]
 					});
 				}
 			}
 			this.unitOfWork.Commit();
-			this.cacheManager.RemoveByPattern("ProjectManageApp|RoleMenu");
+			this.cacheManager.RemoveByPattern(CacheKey);
 		}
 
 		public void DelRole(string ids)
@@ -157,17 +155,17 @@ namespace ProjectManageApp.Service
 			}
 			// Each comma-separated entry is taken as one role key; an entry that matches no role
 			// deletes nothing.
-			string[] strArrays = ids.Split(new char[] { ',' });
-			for (int i = 0; i < (int)strArrays.Length; i++)
+			string[] idArray = ids.Split(',');
+			for (int i = 0; i < idArray.Length; i++)
 			{
-				string str = strArrays[i];
+				string id = idArray[i];
 				// The role and its grants are removed in the same unit of work, so the single
 				// commit after the loop keeps either both or neither.
-				this.baseRoleMenuRepository.Delete(a => a.sGuid == str);
-				this.baseRoleMenuPermissionRepository.Delete(d => d.sGuidtBaseRoleMenu == str);
+				this.baseRoleMenuRepository.Delete(a => a.sGuid == id);
+				this.baseRoleMenuPermissionRepository.Delete(d => d.sGuidtBaseRoleMenu == id);
 			}
 			this.unitOfWork.Commit();
-			this.cacheManager.RemoveByPattern("ProjectManageApp|RoleMenu");
+			this.cacheManager.RemoveByPattern(CacheKey);
 		}
 
 		public List<RoleModel> RoleCombobox()
@@ -189,32 +187,32 @@ namespace ProjectManageApp.Service
                     bValid = false,
                     authIds = string.Empty,
                     authNames = string.Empty
-                }).ToList<RoleModel>();
+                }).ToList();
 		}
 
-		private List<tBaseRoleMenu> GetBaseRoleMenus(bool UseCache)
+		private List<tBaseRoleMenu> GetBaseRoleMenus(bool useCache)
 		{
 			List<tBaseRoleMenu> roleMenus = null;
-			if (!UseCache)
+			if (!useCache)
 			{
 				DirectSpecification<tBaseRoleMenu> directSpecification = new DirectSpecification<tBaseRoleMenu>(a => true);
 				// Roles are ordered by iSort.
-				roleMenus = this.baseRoleMenuRepository.GetEntitys<int>(directSpecification, null, r => r.iSort, false).ToList<tBaseRoleMenu>();
+				roleMenus = this.baseRoleMenuRepository.GetEntitys<int>(directSpecification, null, r => r.iSort, false).ToList();
 			}
 			else
 			{
-				object obj = this.cacheManager.Get("ProjectManageApp|RoleMenu");
-				if (obj == null)
+				object cached = this.cacheManager.Get(CacheKey);
+				if (cached == null)
 				{
-					DirectSpecification<tBaseRoleMenu> directSpecification1 = new DirectSpecification<tBaseRoleMenu>(a => true);
-					roleMenus = this.baseRoleMenuRepository.GetEntitys<int>(directSpecification1, null, r => r.iSort, false).ToList<tBaseRoleMenu>();
+					DirectSpecification<tBaseRoleMenu> directSpecification = new DirectSpecification<tBaseRoleMenu>(a => true);
+					roleMenus = this.baseRoleMenuRepository.GetEntitys<int>(directSpecification, null, r => r.iSort, false).ToList();
 					// The list is stored under CacheKey with a duration of 60, as ICacheManager
 					// interprets it, and is reused until it expires or a role change removes it.
-					this.cacheManager.Insert("ProjectManageApp|RoleMenu", roleMenus, 60d, CacheItemPriority.Normal);
+					this.cacheManager.Insert(CacheKey, roleMenus, 60, CacheItemPriority.Normal);
 				}
 				else
 				{
-					roleMenus = (List<tBaseRoleMenu>)obj;
+					roleMenus = (List<tBaseRoleMenu>)cached;
 				}
 			}
 			return roleMenus;
