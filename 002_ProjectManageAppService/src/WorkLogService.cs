@@ -72,8 +72,7 @@ namespace ProjectManageApp.Service
             var spec3 = new DirectSpecification<tWorkLog>(d => d.tWorkLogDetails.Where(a => a.bOvertime == true).Count() != 0);
             var spec4 = new AndSpecification<tWorkLog>(spec2, spec3);
 
-            var entitis = workLogRepository.GetPagedList(spec4, page, rows, out total, "tWorkLogDetails", sort, order == "asc").ToList();
-            return entitis;
+            return workLogRepository.GetPagedList(spec4, page, rows, out total, "tWorkLogDetails", sort, order == "asc").ToList();
         }
 
         /// <summary>
@@ -147,7 +146,7 @@ namespace ProjectManageApp.Service
                 }
             }
 
-            if (directSpecCollection.Count > 0) spec = SetAndSpecification<tWorkLog>._SetAndSpecification(directSpecCollection, null);
+            if (directSpecCollection.Count > 0) spec = SetAndSpecification<tWorkLog>.SetAndSpec(directSpecCollection, null);
 
             bool isAsc = order == "asc" ? true : false;
 
@@ -216,7 +215,7 @@ namespace ProjectManageApp.Service
                 }
             }
 
-            if (directSpecCollection.Count > 0) spec = SetAndSpecification<WorkLogsModel>._SetAndSpecification(directSpecCollection, null);
+            if (directSpecCollection.Count > 0) spec = SetAndSpecification<WorkLogsModel>.SetAndSpec(directSpecCollection, null);
 
             bool isAsc = order == "asc" ? true : false;
 
@@ -612,7 +611,7 @@ namespace ProjectManageApp.Service
 
                 if (entitys.Count() != 0)
                 {
-                    var sSGuidWorkLog = entitys.FirstOrDefault().sGuid;
+                    var sGuidWorkLog = entitys.FirstOrDefault().sGuid;
 
                     //工作日志明细对象
                     tWorkLogDetail tWorkLogDetailEntity = new tWorkLogDetail();
@@ -621,7 +620,7 @@ namespace ProjectManageApp.Service
                     string sGuidWorkLogDetail = Guid.NewGuid().ToString("N");
 
                     tWorkLogDetailEntity.sGuid = sGuidWorkLogDetail;
-                    tWorkLogDetailEntity.sGuidtWorkLog = sSGuidWorkLog;
+                    tWorkLogDetailEntity.sGuidtWorkLog = sGuidWorkLog;
                     tWorkLogDetailEntity.sGuidtWorkOrder = workLogModel.sGuidtWorkOrder;
                     tWorkLogDetailEntity.sNametWorkOrder = workLogModel.sNametWorkOrder;
                     tWorkLogDetailEntity.sGuidtBaseNoWork = string.Empty;
@@ -637,7 +636,7 @@ namespace ProjectManageApp.Service
 
                     workLogDetailRepository.Add(tWorkLogDetailEntity);
 
-                    array[0] = sSGuidWorkLog;
+                    array[0] = sGuidWorkLog;
                     array[1] = sGuidWorkLogDetail;
                 }
                 else
@@ -816,8 +815,7 @@ namespace ProjectManageApp.Service
             if (workLogEntity != null)
             {
                 var workLogDetails = workLogEntity.tWorkLogDetails.ToList();
-                int Count = workLogDetails.Count;
-                for (int i = 0; i < Count; i++)
+                for (int i = 0; i < workLogDetails.Count; i++)
                 {
                     //工作日志 控制查询到明细
                     tWorkLogDetail workLogDetailEntity = workLogDetailRepository.GetById(workLogDetails[i].sGuid);
@@ -828,7 +826,7 @@ namespace ProjectManageApp.Service
                 workLogRepository.Delete(workLogEntity);
 
                 //工作日志 删除记录
-                string sDeletedtWorkLogDetailValue = workLogRepository.GetDeletedOperatorLogInfo(workLogEntity);
+                string sDeletedtWorkLogValue = workLogRepository.GetDeletedOperatorLogInfo(workLogEntity);
                 var tWorkEditLogEntity = new tWorkEditLog
                 {
                     sGuid = Guid.NewGuid().ToString("N"),
@@ -840,7 +838,7 @@ namespace ProjectManageApp.Service
                     sRemark = string.Empty,
                     sIP = string.Empty,
                     sMAC = string.Empty,
-                    sValue = sDeletedtWorkLogDetailValue
+                    sValue = sDeletedtWorkLogValue
                 };
                 workEditLogRepository.Add(tWorkEditLogEntity);
             }

@@ -56,8 +56,8 @@ namespace ProjectManageApp.Service
             // before dend, and iDDBH equal to 272.
             ISpecification<tWorkOrderDetail> spec4 = new AndSpecification<tWorkOrderDetail>(spec, spec3);
             // Only the exact string "asc" sets the flag. Null, "ASC" or "desc" all leave it false.
-            bool s = order == "asc" ? true : false;
-            List<tWorkOrderDetail> list = workOrderDetailRepository.GetPagedList(spec4, page, rows, out total, "tWorkOrder", sort, s).ToList();
+            bool isAsc = order == "asc" ? true : false;
+            List<tWorkOrderDetail> list = workOrderDetailRepository.GetPagedList(spec4, page, rows, out total, "tWorkOrder", sort, isAsc).ToList();
 
             return list;
         }
@@ -86,8 +86,8 @@ namespace ProjectManageApp.Service
             // The filter reaches the repository as a SQL text fragment; the upper bound goes with it
             // as a parameter. The same whole-last-day rule applies as in GetPagedList.
             string filter = "dStartDate >= '2011-01-01' and dEndDate < @dEndDate";
-            bool s = order == "asc" ? true : false;
-            List<Test> list = workOrderDetailRepository.GetDetailPagedList(filter, page, rows, out total, sort, s, new SqlParameter("@dEndDate", DateTime.Parse("2012-01-31").AddDays(1))).ToList();
+            bool isAsc = order == "asc" ? true : false;
+            List<Test> list = workOrderDetailRepository.GetDetailPagedList(filter, page, rows, out total, sort, isAsc, new SqlParameter("@dEndDate", DateTime.Parse("2012-01-31").AddDays(1))).ToList();
 
             return list;
         }
@@ -96,8 +96,8 @@ namespace ProjectManageApp.Service
         {
             // Same filter text and parameter as GetDetailPagedList.
             string filter = "dStartDate >= '2011-01-01' and dEndDate < @dEndDate";
-            bool s = order == "asc" ? true : false;
-            List<object> list = workOrderDetailRepository.GetDetailPagedList1(filter, page, rows, out total, sort, s, new SqlParameter("@dEndDate", DateTime.Parse("2012-01-31").AddDays(1))).ToList();
+            bool isAsc = order == "asc" ? true : false;
+            List<object> list = workOrderDetailRepository.GetDetailPagedList1(filter, page, rows, out total, sort, isAsc, new SqlParameter("@dEndDate", DateTime.Parse("2012-01-31").AddDays(1))).ToList();
 
             return list;
         }
@@ -116,10 +116,10 @@ namespace ProjectManageApp.Service
             ISpecification<ViewOrder> spec1 = new DirectSpecification<ViewOrder>(d => d.dStartDate >= dstart);
             ISpecification<ViewOrder> spec2 = new DirectSpecification<ViewOrder>(d => d.dEndDate < dend);
             ISpecification<ViewOrder> spec = new AndSpecification<ViewOrder>(spec1, spec2);
-            bool s = order == "asc" ? true : false;
+            bool isAsc = order == "asc" ? true : false;
             // Passes null where the detail query passes "tWorkOrder". ViewOrder filters on its own
             // date columns.
-            List<ViewOrder> list = viewOrderRepository.GetPagedList(spec, page, rows, out total, null, sort, s).ToList();
+            List<ViewOrder> list = viewOrderRepository.GetPagedList(spec, page, rows, out total, null, sort, isAsc).ToList();
 
             return list;
         }
@@ -142,7 +142,7 @@ namespace ProjectManageApp.Service
                 {
                     // Callers receive a plain Exception that carries only the message. The
                     // original type, stack trace and inner exception are not passed on.
-                    throw new Exception(ex.Message.ToString());
+                    throw new Exception(ex.Message);
                 }
             }
         }
