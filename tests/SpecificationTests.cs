@@ -22,8 +22,8 @@ namespace ProjectManageApp.Tests
 
             Assert.True(Matches(SetAndSpecification<tBaseOperator>.SetAndSpec(new List<DirectSpecification<tBaseOperator>> { always }, null), op));
             Assert.True(Matches(SetAndSpecification<tBaseOperator>.SetAndSpec(new List<DirectSpecification<tBaseOperator>> { always, name }, null), op));
-            Assert.False(Matches(SetAndSpecification<tBaseOperator>._SetAndSpecification(new List<DirectSpecification<tBaseOperator>> { always, name, login }, null), op));
-            Assert.False(Matches(SetAndSpecification<tBaseOperator>._SetAndSpecification(new List<DirectSpecification<tBaseOperator>> { name, always, login, always }, null), op));
+            Assert.False(Matches(SetAndSpecification<tBaseOperator>.SetAndSpec(new List<DirectSpecification<tBaseOperator>> { always, name, login }, null), op));
+            Assert.False(Matches(SetAndSpecification<tBaseOperator>.SetAndSpec(new List<DirectSpecification<tBaseOperator>> { name, always, login, always }, null), op));
         }
 
         [Fact]

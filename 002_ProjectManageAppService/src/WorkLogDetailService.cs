@@ -91,7 +91,7 @@ public class WorkLogDetailService : IWorkLogDetailService
         if (directSpecifications.Count > 0)
         {
             //按顺序取值,使用快捷方式
-            andSpecification = ProjectManageApp.Data.Specification.SetAndSpecification<tWorkLogDetail>._SetAndSpecification(directSpecifications, andSpecification);
+            andSpecification = ProjectManageApp.Data.Specification.SetAndSpecification<tWorkLogDetail>.SetAndSpec(directSpecifications, andSpecification);
         }
         // Any order value other than "asc" sorts descending.
         bool isAsc = order == "asc" ? true : false;

@@ -27,13 +27,5 @@ namespace ProjectManageApp.Data.Specification
             }
             return and;
         }
-
-        /// <summary>
-        /// 同SetAndSpec
-        /// </summary>
-        public static AndSpecification<TEntity> _SetAndSpecification(List<DirectSpecification<TEntity>> directSpecifications, AndSpecification<TEntity> and)
-        {
-            return SetAndSpec(directSpecifications, and);
-        }
     }
 }
