@@ -93,7 +93,7 @@ namespace ProjectManageApp.Data.Infrastructure
                     if ( this.DataContext.Entry( entity ).Property( propertyName ).IsModified )
                     {
                         string old = this.DataContext.Entry(entity).Property(propertyName).OriginalValue == null ? string.Empty : this.DataContext.Entry(entity).Property(propertyName).OriginalValue.ToString();
-                        string newValue = ((System.Data.Entity.Infrastructure.DbMemberEntry) ( this.DataContext.Entry( entity ).Property( propertyName ) ) ).CurrentValue == null ? string.Empty : ((System.Data.Entity.Infrastructure.DbMemberEntry) ( this.DataContext.Entry( entity ).Property( propertyName ) ) ).CurrentValue.ToString();
+                        string newValue = this.DataContext.Entry( entity ).Property( propertyName ).CurrentValue == null ? string.Empty : this.DataContext.Entry( entity ).Property( propertyName ).CurrentValue.ToString();
                         /////判断实体属性是否进行了[Display(Name="")]标注
                         if (entity.GetAttributeFrom<DisplayAttribute>(propertyName) != null)
                         {
@@ -395,8 +395,7 @@ namespace ProjectManageApp.Data.Infrastructure
                 total = 0;
                 sqlQuery = "SELECT * FROM (" + sql + " ) Temp1 ORDER BY " + orderBy + "  " + descending;
             }
-            IEnumerable enumerable = dataContext.Database.SqlQuery(type, sqlQuery, parameters);
-            return enumerable;
+            return dataContext.Database.SqlQuery(type, sqlQuery, parameters);
         }
         /// <summary>
         /// 执行sql语句方法（Query）[table名字和model类的名字必须一致]

@@ -18,9 +18,8 @@ namespace ProjectManageApp.Data.Specification
             // The parameter is unused; the lambda returns true for every entity, so filtering by
             // it keeps all rows.
             var parameter = Expression.Parameter(typeof(TEntity), "t");
-            bool flag = true;
-            var retExpr = Expression.Constant(flag);
-            return Expression.Lambda<Func<TEntity, bool>>(retExpr, new ParameterExpression[] { parameter }); ;
+            var retExpr = Expression.Constant(true);
+            return Expression.Lambda<Func<TEntity, bool>>(retExpr, new ParameterExpression[] { parameter });
         }
     }
 }
