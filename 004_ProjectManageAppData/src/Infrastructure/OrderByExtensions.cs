@@ -38,43 +38,43 @@ namespace ProjectManageApp.Data.Infrastructure
         //按属性或关联实体的属性排序，关联属性用下划线分隔，如sort="Info_Name"
         public static IQueryable<T> IncludeOrderBy<T>(this IQueryable<T> source, string sort, bool ascending) where T : class
         {
-            var DropdownType = string.Empty;
+            var relatedName = string.Empty;
             var propertyName = string.Empty;
-            bool IsDropdown = false;
-            PropertyInfo dropdowninfo = null;
+            bool isRelated = false;
+            PropertyInfo firstProperty = null;
             PropertyInfo childproperty = null;
 
             //获取类型与对象
             var type = typeof(T);
             // A sort such as "Info_Name" orders by the Name property of the related Info record.
-            IsDropdown = sort.Contains("_");
+            isRelated = sort.Contains("_");
 
-            if (IsDropdown)
+            if (isRelated)
             {
-                DropdownType = sort.Split('_')[0].ToString();
+                relatedName = sort.Split('_')[0];
                 // Only the first two parts are used, so "A_B_C" sorts by A.B and ignores C.
-                propertyName = sort.Split('_')[1].ToString();
-                dropdowninfo = type.GetProperty(DropdownType);
+                propertyName = sort.Split('_')[1];
+                firstProperty = type.GetProperty(relatedName);
             }
             else
             {
                 propertyName = sort;
-                dropdowninfo = type.GetProperty(propertyName);
+                firstProperty = type.GetProperty(propertyName);
             }
 
             // Fails for both an unknown plain property and an unknown related-record property.
-            if (dropdowninfo == null)
+            if (firstProperty == null)
                 throw new ArgumentException("Not Exist: " + sort, "sort");
 
             //创建表达式
             var parameter = Expression.Parameter(type, "p");
-            var firstpropertyAccess = Expression.MakeMemberAccess(parameter, dropdowninfo);
+            var firstpropertyAccess = Expression.MakeMemberAccess(parameter, firstProperty);
             Expression secondpropertyAccess;
             LambdaExpression orderByExpression;
 
-            if (IsDropdown)
+            if (isRelated)
             {
-                var childtype = dropdowninfo.PropertyType;
+                var childtype = firstProperty.PropertyType;
                 // Looked up on the declared type of the related property, so only members of that
                 // type are found.
                 childproperty = childtype.GetProperty(propertyName);
@@ -90,14 +90,14 @@ namespace ProjectManageApp.Data.Infrastructure
 
             var orderByExp = ascending ? "OrderBy" : "OrderByDescending";
             MethodCallExpression resultExp = null;
-            if (IsDropdown)
+            if (isRelated)
             {
                 // The key type comes from the child property, since the lambda returns that value.
                 resultExp = Expression.Call(typeof(Queryable), orderByExp, new Type[] { type, childproperty.PropertyType }, source.Expression, Expression.Quote(orderByExpression));
             }
             else
             {
-                resultExp = Expression.Call(typeof(Queryable), orderByExp, new Type[] { type, dropdowninfo.PropertyType }, source.Expression, Expression.Quote(orderByExpression));
+                resultExp = Expression.Call(typeof(Queryable), orderByExp, new Type[] { type, firstProperty.PropertyType }, source.Expression, Expression.Quote(orderByExpression));
             }
 
             //返回
