@@ -15,9 +15,9 @@ namespace ProjectManageApp.Data.Repositories
 
         public List<tInfoMenu> GetMenuAll()
         {
-            var userObject = DataContext.Set<tInfoMenu>().Include(m => m.tInfoMenus).Where(m => m.sGuidParent == string.Empty).OrderBy(m => m.iSort);
+            var menus = DataContext.Set<tInfoMenu>().Include(m => m.tInfoMenus).Where(m => m.sGuidParent == string.Empty).OrderBy(m => m.iSort);
 
-            return userObject.ToList();
+            return menus.ToList();
 
         }
 

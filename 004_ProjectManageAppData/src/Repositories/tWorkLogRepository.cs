@@ -56,16 +56,16 @@ namespace ProjectManageApp.Data.Repositories
           /// <returns></returns>
         public IEnumerable<tWorkLog> GetPagedLists(ISpecification<tWorkLog> spec, int pageIndex, int pageSize, out long total, string orderBy, bool descending)
         {
-         var h= DataContext.tWorkLogs.GroupJoin(DataContext.tWorkLogDetails, s => s.sGuid, d => d.sGuidtWorkLog, (s, g) => new { s, g })
+         var query= DataContext.tWorkLogs.GroupJoin(DataContext.tWorkLogDetails, s => s.sGuid, d => d.sGuidtWorkLog, (s, g) => new { s, g })
          
          .SelectMany(x => x.g.DefaultIfEmpty(),
          (x, a) => x.s).Distinct().Where(spec.SatisfiedBy());
-            total = h.Count();
+            total = query.Count();
             if (orderBy != null)
             {
-                h = h.IncludeOrderBy(orderBy, descending);
+                query = query.IncludeOrderBy(orderBy, descending);
             }
-            return h.Skip((pageIndex - 1) * pageSize).Take(pageSize).AsEnumerable();
+            return query.Skip((pageIndex - 1) * pageSize).Take(pageSize).AsEnumerable();
         }
           /// <summary>
           /// 自定义分页方法
@@ -103,11 +103,11 @@ namespace ProjectManageApp.Data.Repositories
           /// <returns></returns>
         public IEnumerable<WorkLogsModel> GetPagedLists3(ISpecification<WorkLogsModel> spec, int pageIndex, int pageSize, out long total, string orderBy, bool descending)
         {
-          var gs=  DataContext.tWorkLogs.GroupJoin(DataContext.tWorkLogDetails, z => z.sGuid, c => c.sGuidtWorkLog, (z, g) => new { z, g })
+          var query=  DataContext.tWorkLogs.GroupJoin(DataContext.tWorkLogDetails, z => z.sGuid, c => c.sGuidtWorkLog, (z, g) => new { z, g })
 .SelectMany(h => h.g.DefaultIfEmpty(), (h, a) => new WorkLogsModel{workLog=h.z,workLogDetails=a}).Where(spec.SatisfiedBy());
-          total = gs.Count();
-            gs = gs.IncludeOrderBy(orderBy, descending).Skip((pageIndex - 1) * pageSize).Take(pageSize);
-            return gs;
+          total = query.Count();
+            query = query.IncludeOrderBy(orderBy, descending).Skip((pageIndex - 1) * pageSize).Take(pageSize);
+            return query;
         }
 
         public tWorkLogRepository(IDatabaseFactory databaseFactory) : base(databaseFactory)

@@ -29,14 +29,14 @@ namespace ProjectManageApp.Data.Repositories
         public List<tWorkOrderDetail> GetWorkOrderAndDetals1()
         {
             //使用预加载,将明细内容关联取出
-            var workOrder = DataContext.Set<tWorkOrderDetail>().Include(o => o.tWorkOrder);
-            return workOrder.Where(o => o.sGuidtWorkOrder == "0261ad216de440ceab0390b351bbd278").ToList();
+            var workOrderDetails = DataContext.Set<tWorkOrderDetail>().Include(o => o.tWorkOrder);
+            return workOrderDetails.Where(o => o.sGuidtWorkOrder == "0261ad216de440ceab0390b351bbd278").ToList();
             
         }
         public IEnumerable<object> GetWorkOrderByEmployee(string emp)
         {   
-            var workOrder = DataContext.Set<tWorkOrderDetail>().Include(o => o.tWorkOrder);
-            return workOrder.Where(d => d.sNametBaseEmployee == emp).Select(a => new { id = a.tWorkOrder.sGuid, name = a.tWorkOrder.sName }).Distinct();
+            var workOrderDetails = DataContext.Set<tWorkOrderDetail>().Include(o => o.tWorkOrder);
+            return workOrderDetails.Where(d => d.sNametBaseEmployee == emp).Select(a => new { id = a.tWorkOrder.sGuid, name = a.tWorkOrder.sName }).Distinct();
         }
     }
 }
