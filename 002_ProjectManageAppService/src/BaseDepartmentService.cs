@@ -64,9 +64,7 @@ namespace ProjectManageApp.Service
 
             // Rows are mapped by column name onto TreeDataModel, so the aliases id, name and pid
             // must match its property names.
-            System.Collections.IEnumerable list = baseDepartmentRepository.SqlQuery(typeof(TreeDataModel), sql,sqlParams.ToArray());
-
-            return list;
+            return baseDepartmentRepository.SqlQuery(typeof(TreeDataModel), sql,sqlParams.ToArray());
         }
         #endregion
     }

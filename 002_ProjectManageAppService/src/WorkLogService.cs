@@ -150,9 +150,7 @@ namespace ProjectManageApp.Service
 
             bool isAsc = order == "asc" ? true : false;
 
-            var entitys = workLogRepository.GetPagedList(spec, page, rows, out total, "tWorkLogDetails", sort, isAsc).ToList();
-
-            return entitys;
+            return workLogRepository.GetPagedList(spec, page, rows, out total, "tWorkLogDetails", sort, isAsc).ToList();
         }
 
         public List<WorkLogsModel> GetWorkLogListsTest(int page, int rows, out long total, string order, string sort, bool isPage, WorkLogQuery workLogQuery)

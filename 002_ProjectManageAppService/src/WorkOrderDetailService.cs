@@ -57,9 +57,7 @@ namespace ProjectManageApp.Service
             ISpecification<tWorkOrderDetail> spec4 = new AndSpecification<tWorkOrderDetail>(spec, spec3);
             // Only the exact string "asc" sets the flag. Null, "ASC" or "desc" all leave it false.
             bool isAsc = order == "asc" ? true : false;
-            List<tWorkOrderDetail> list = workOrderDetailRepository.GetPagedList(spec4, page, rows, out total, "tWorkOrder", sort, isAsc).ToList();
-
-            return list;
+            return workOrderDetailRepository.GetPagedList(spec4, page, rows, out total, "tWorkOrder", sort, isAsc).ToList();
         }
         #endregion
         #region 分页列表查询
@@ -87,9 +85,7 @@ namespace ProjectManageApp.Service
             // as a parameter. The same whole-last-day rule applies as in GetPagedList.
             string filter = "dStartDate >= '2011-01-01' and dEndDate < @dEndDate";
             bool isAsc = order == "asc" ? true : false;
-            List<Test> list = workOrderDetailRepository.GetDetailPagedList(filter, page, rows, out total, sort, isAsc, new SqlParameter("@dEndDate", DateTime.Parse("2012-01-31").AddDays(1))).ToList();
-
-            return list;
+            return workOrderDetailRepository.GetDetailPagedList(filter, page, rows, out total, sort, isAsc, new SqlParameter("@dEndDate", DateTime.Parse("2012-01-31").AddDays(1))).ToList();
         }
 
         public IEnumerable<object> GetDetailPagedList1(int page, int rows, out long total, string order, string sort, Test test)
@@ -97,9 +93,7 @@ namespace ProjectManageApp.Service
             // Same filter text and parameter as GetDetailPagedList.
             string filter = "dStartDate >= '2011-01-01' and dEndDate < @dEndDate";
             bool isAsc = order == "asc" ? true : false;
-            List<object> list = workOrderDetailRepository.GetDetailPagedList1(filter, page, rows, out total, sort, isAsc, new SqlParameter("@dEndDate", DateTime.Parse("2012-01-31").AddDays(1))).ToList();
-
-            return list;
+            return workOrderDetailRepository.GetDetailPagedList1(filter, page, rows, out total, sort, isAsc, new SqlParameter("@dEndDate", DateTime.Parse("2012-01-31").AddDays(1))).ToList();
         }
 
         public System.Collections.IEnumerable GetDetailPagedList2()
@@ -119,9 +113,7 @@ namespace ProjectManageApp.Service
             bool isAsc = order == "asc" ? true : false;
             // Passes null where the detail query passes "tWorkOrder". ViewOrder filters on its own
             // date columns.
-            List<ViewOrder> list = viewOrderRepository.GetPagedList(spec, page, rows, out total, null, sort, isAsc).ToList();
-
-            return list;
+            return viewOrderRepository.GetPagedList(spec, page, rows, out total, null, sort, isAsc).ToList();
         }
 
 

@@ -23,8 +23,7 @@ namespace ProjectManageApp.Service
         }
        public IEnumerable<tWorkOrder> GetWorkOrders()
         {
-            IEnumerable<tWorkOrder> list = workOrderRepository.GetAll();
-            return list;
+            return workOrderRepository.GetAll();
         }
        public ProjectManageApp.Domain.tWorkOrder GetWorkOrderAndDetalsBy(string id)
        {
@@ -40,8 +39,7 @@ namespace ProjectManageApp.Service
        }
        public tWorkOrder GetWorkOrder(int id)
        {
-           var wo = workOrderRepository.Get(o => o.iDDBH == id);
-           return wo;
+           return workOrderRepository.Get(o => o.iDDBH == id);
        }
        /// <summary>
        /// Any exception from Add or the commit reaches the caller.

@@ -16,8 +16,7 @@ namespace ProjectManageApp.Data.Repositories
         public tWorkOrder GetWorkOrderAndDetalsBy(string id)
         {
             //使用预加载,将明细内容关联取出
-            var workOrder = DataContext.Set<tWorkOrder>().Include(o => o.tWorkOrderDetail).FirstOrDefault(o => o.sGuid == id);
-            return workOrder;
+            return DataContext.Set<tWorkOrder>().Include(o => o.tWorkOrderDetail).FirstOrDefault(o => o.sGuid == id);
         }
 
         public List<tWorkOrder> GetWorkOrderAndDetals()
