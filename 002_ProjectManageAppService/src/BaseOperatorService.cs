@@ -157,7 +157,6 @@ namespace ProjectManageApp.Service
             }
             catch (System.Data.Entity.Validation.DbEntityValidationException e)
             {
-                var data = e.Data;
                 throw new Exception(e.Message);
             }
             catch (System.Data.Entity.Infrastructure.DbUpdateConcurrencyException)

@@ -374,15 +374,13 @@ namespace ProjectManageApp.Data.Infrastructure
             string sqlQuery = string.Empty;
             /////查询记录总数sql
             string sqlQueryCount = string.Empty;
-            long allCount = 0;
             if (isPage)
             {
                 // The caller's SQL is wrapped as a derived table and runs with the same parameters
                 // as the page query.
                 sqlQueryCount = "select count(*) from (" + sql + " ) temp1 ";
 
-                allCount = dataContext.Database.SqlQueryCount(sqlQueryCount, parameters);
-                total = allCount;
+                total = dataContext.Database.SqlQueryCount(sqlQueryCount, parameters);
                 // Page 2 with size 10 keeps RowNumber above 10 and takes the TOP 10, giving rows
                 // 11 to 20. ORDER BY is always emitted, so orderBy must name at least one column.
                 // The result also carries a RowNumber column.
@@ -419,15 +417,13 @@ namespace ProjectManageApp.Data.Infrastructure
             string sqlQueryCount = string.Empty;
 
             IEnumerable<object> iResult = null;
-            long allCount = 0;
             if (isPage)
             {
                 // Same count-then-page scheme as SqlQuery(Type, ...), including the RowNumber
                 // column in each row.
                 sqlQueryCount = "select count(*) from (" + sql + " ) temp1 ";
 
-                allCount = dataContext.Database.SqlQueryCount(sqlQueryCount, parameters);
-                total = allCount;
+                total = dataContext.Database.SqlQueryCount(sqlQueryCount, parameters);
                 sqlQuery = @"SELECT TOP " + pageSize + " * FROM (SELECT ROW_NUMBER() OVER (ORDER BY " + orderBy + " " + descending + ") AS RowNumber,* " + @"
                          FROM (" + sql + " ) Temp1 ) Temp2 WHERE RowNumber > " + pageSize + "*(" + pageIndex + "-1) ORDER BY " + orderBy + "  " + descending;
             }
